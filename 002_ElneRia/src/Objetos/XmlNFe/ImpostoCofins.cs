@@ -1,0 +1,99 @@
+using ElneRia.Enums;
+using System.Xml.Serialization;
+
+namespace ElneRia.Objetos.XmlNFe {
+    public class ImpostoCofins {
+        /// <summary>
+        /// Which element name is written depends on the runtime type assigned; any other type makes
+        /// serialization throw.
+        /// </summary>
+        [XmlElement("COFINSAliq", typeof(GrupoCofinsAliquota))]
+        [XmlElement("COFINSNT", typeof(GrupoCofinsNaoTributado))]
+        [XmlElement("COFINSOutr", typeof(GrupoCofinsOutros))]
+        [XmlElement("COFINSQtde", typeof(GrupoCofinsQuatidade))]
+        public object tributo { get; set; }
+
+        public ImpostoCofins() { }
+
+        /// <summary>
+        /// The argument must be one of the four group types listed on tributo.
+        /// </summary>
+        public ImpostoCofins(object cofins) {
+            this.tributo = cofins;
+        }
+    }
+
+    public class GrupoCofinsNaoTributado {
+        public string CST { get; set; }
+
+        public GrupoCofinsNaoTributado() { }
+
+        public GrupoCofinsNaoTributado(string cst) {
+            this.CST = cst;
+        }
+    }
+
+    public class GrupoCofinsOutros {
+        public string CST { get; set; }
+
+        /// <summary>
+        /// Each array slot is written under the name in the same slot of tiposCofins, so both
+        /// arrays must keep the same length and order.
+        /// </summary>
+        [XmlElement("qBCProd", typeof(decimal))]
+        [XmlElement("vAliqProd", typeof(decimal))]
+        [XmlChoiceIdentifier("tiposCofins")]
+        public decimal[] tributos { get; set; }
+
+        [XmlElement("tiposCofins")]
+        [XmlIgnore]
+        public TCofins[] tiposCofins { get; set; }
+
+        public decimal vCOFINS { get; set; }
+
+        public GrupoCofinsOutros() {
+            // Fixed as quantity then value rate, so slot 0 always serializes as qBCProd and slot 1
+            // as vAliqProd.
+            tiposCofins = new TCofins[2] { TCofins.qBCProd, TCofins.vAliqProd };
+            tributos = new decimal[2];
+        }
+
+        /// <summary>
+        /// Shares slot 0 with AdicionarQuantidade; the last call wins and the element name stays
+        /// qBCProd.
+        /// </summary>
+        public void AdicionarBaseCalculo(decimal valor) {
+            tributos[0] = valor;
+        }
+
+        /// <summary>
+        /// Shares slot 1 with AdicionarAliquotaValor; written as vAliqProd whichever method set it.
+        /// </summary>
+        public void AdicionarAliquotaPercentual(decimal valor) {
+            tributos[1] = valor;
+        }
+
+        public void AdicionarQuantidade(decimal valor) {
+            tributos[0] = valor;
+        }
+
+        public void AdicionarAliquotaValor(decimal valor) {
+            tributos[1] = valor;
+        }
+    }
+
+    public class ImpostoCofinsSubstituicao {
+        [XmlElement("pCOFINS", typeof(string))]
+        [XmlElement("qBCProd", typeof(string))]
+        [XmlElement("vAliqProd", typeof(string))]
+        [XmlElement("vBC", typeof(string))]
+        [XmlChoiceIdentifier("tiposCofins")]
+        public decimal[] tributos { get; set; }
+
+        [XmlElement("tiposCofins")]
+        [XmlIgnore]
+        public TCofins[] tiposCofins { get; set; }
+
+        public decimal vCOFINS { get; set; }
+    }
+}

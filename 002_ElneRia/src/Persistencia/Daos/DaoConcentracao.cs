@@ -1,0 +1,370 @@
+using ElneRia.Classes.Concentracao;
+using ElneRia.Persistencia.Entidades.Concentrador;
+using ElneRia.Persistencia.Entidades.Pdv;
+using ElneRia.Utils;
+using System;
+
+namespace ElneRia.Persistencia.Daos
+{
+    /// <summary>
+    /// Copies local records into the central database and keeps the per-table integrity hashes in
+    /// parameters 283 to 291.
+    /// </summary>
+    public class DaoConcentracao
+    {
+        public void ConcentrarMovimentacao(ConcentracaoDTO concentracaoDTO)
+        {
+            using (var sessao = SessaoFactory.AbrirSessaoConcentrador())
+            {
+
+                // All record saves share one transaction, so a failure in any table rolls back the
+                // whole batch.
+                using (var transacao = sessao.BeginTransaction())
+                {
+                    try
+                    {
+                        bool encontrouAlteracaoMD5MapaResumo = false;
+                        bool encontrouAlteracaoMD5MapaResumoAliquotas = false;
+                        bool encontrouAlteracaoMD5 = false;
+
+                        foreach (var registro in concentracaoDTO.transacoes)
+                        {
+                            sessao.SaveOrUpdate(registro);                            
+                        }
+
+                        foreach (var registro in concentracaoDTO.cupons)
+                        {
+                            sessao.SaveOrUpdate(registro);                            
+                        }
+
+                        foreach (var registro in concentracaoDTO.movimentos)
+                        {
+                            sessao.SaveOrUpdate(registro);                            
+                        }
+
+                        foreach (var registro in concentracaoDTO.transacoesFinanceiro)
+                        {
+                            sessao.SaveOrUpdate(registro);                            
+                        }
+
+                        foreach (var registro in concentracaoDTO.cuponsNaoFiscais)
+                        {
+                            sessao.SaveOrUpdate(registro);                            
+                        }
+
+                        // The flags hold only the result for the last record; each check reads
+                        // stored parameters and tables through separate sessions, so it may not
+                        // see rows saved in this uncommitted transaction.
+                        foreach (var registro in concentracaoDTO.mapasResumo)
+                        {
+                            sessao.SaveOrUpdate(registro);
+                            encontrouAlteracaoMD5MapaResumo = AtualizarMD5MapaResumo();
+                            encontrouAlteracaoMD5MapaResumoAliquotas = AtualizarMD5MapaResumoAliquotas();
+                        }
+
+                        // The flag keeps the result of the last record type only, yet the block
+                        // below rewrites the hash for every type in the batch.
+                        foreach (var registro in concentracaoDTO.registrosMD5)
+                        {
+                            sessao.SaveOrUpdate(registro);
+                            encontrouAlteracaoMD5 = AtualizarMD5ParametrosConcentrador(registro.tipoRegistro);
+                        }
+
+                        // Hashes are rewritten after the commit, each in its own session, so a
+                        // failure here leaves saved records with an old hash.
+                        transacao.Commit();
+
+                        if (encontrouAlteracaoMD5MapaResumo)
+                        {
+                            var md5 = new DaoParametro().ObterParametroConcentrador(290);
+                            md5.SetValor(ObterMD5MapaResumo());
+                            new DaoParametro().SalvarConcentrador(md5);
+                        }
+                        if (encontrouAlteracaoMD5MapaResumoAliquotas)
+                        {
+                            var md5 = new DaoParametro().ObterParametroConcentrador(291);
+                            md5.SetValor(ObterMD5MapaResumoAliquotas());
+                            new DaoParametro().SalvarConcentrador(md5);
+                        }
+                        if (encontrouAlteracaoMD5)
+                        {
+
+                            foreach (var registro in concentracaoDTO.registrosMD5)
+                            {
+
+                                var codigoParametroMd5 = ObterCodigoParametroMD5(registro.tipoRegistro);
+
+                                var md5 = new DaoParametro().ObterParametroConcentrador(codigoParametroMd5);
+                                md5.SetValor(ObterMd5Tabela(registro.tipoRegistro));
+                                new DaoParametro().SalvarConcentrador(md5);
+
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        transacao.Rollback();
+                        throw ex.InnerException;
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Marks the local transaction as sent, in both flags, so that listing unsent transactions
+        /// skips it.
+        /// </summary>
+        public void AtualizarTransacaoConcentrada(Transacao transacao)
+        {
+            using (var sessao = SessaoFactory.AbrirSessao())
+            {
+                using (var transacaoNHibernate = sessao.BeginTransaction())
+                {
+                    try
+                    {
+                        transacao.concentrado = "S";
+                        transacao.concentradoAposAtualizacao = "S";
+                        sessao.SaveOrUpdate(transacao);
+                        transacaoNHibernate.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        transacaoNHibernate.Rollback();
+                        throw ex.InnerException;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns true when the stored hash equals the current recomputed hash, and false
+        /// otherwise.
+        /// </summary>
+        public bool AtualizarMD5MapaResumo()
+        {
+            var md5MapaResumo = new DaoParametro().ObterParametroConcentrador(290); // 290 MD5 Mapa Resumo
+            if (md5MapaResumo.GetValor() == ObterMD5MapaResumo())
+                return true;
+            else
+                return false;
+        }
+        /// <summary>
+        /// Chains the hashes in list order: each step hashes the running total joined to the next
+        /// row hash, so the result changes if rows are reordered. With no rows the result is an
+        /// empty string.
+        /// </summary>
+        public string ObterMD5MapaResumo()
+        {
+            var mapasResumos = new DaoMapaResumoConcentrador().Listar();
+            string md5Total = string.Empty;
+            foreach (var mapaResumo in mapasResumos)
+            {
+                md5Total = Funcoes.GerarHashMD5(md5Total + mapaResumo.md5);
+            }
+
+            return md5Total;
+        }
+
+
+        /// <summary>
+        /// An empty or blank stored value counts as needing an update, as does a match with the
+        /// table hash.
+        /// </summary>
+        public bool AtualizarMD5ParametrosConcentrador(int tipoRegistro)
+        {
+            var codigoParametroMd5 = ObterCodigoParametroMD5(tipoRegistro);
+
+            var md5 = new DaoParametro().ObterParametroConcentrador(codigoParametroMd5);
+            var md5Tabela = ObterMd5Tabela(tipoRegistro);
+            if (string.IsNullOrWhiteSpace(md5.GetValor()))
+                return true;
+
+            if (md5Tabela == md5.GetValor())
+                return true;
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// Chains the row hashes for one record type in the order the listing returns them.
+        /// </summary>
+        public string ObterMd5Tabela(int tipoRegistro)
+        {
+            var mD5TabelaConcentradors = new DaoMD5TabelaConcentrador().ObterMD5TabelaTipo(tipoRegistro);
+            string md5Total = string.Empty;
+            foreach (var md5Tabela in mD5TabelaConcentradors)
+            {
+                md5Total = Funcoes.GerarHashMD5(md5Total + md5Tabela.md5);
+            }
+
+            return md5Total;
+        }
+
+        /// <summary>
+        /// Maps record types 1 to 5 onto parameter codes 285 to 289; any other type maps to 0.
+        /// </summary>
+        private int ObterCodigoParametroMD5(int tipoRegistro)
+        {
+            switch (tipoRegistro)
+            {
+                case 1:
+                    return 285;
+                case 2:
+                    return 286;
+                case 3:
+                    return 287;
+                case 4:
+                    return 288;
+                case 5:
+                    return 289;
+                default:
+                    return 0;
+            }
+        }
+
+        public bool AtualizarMD5MapaResumoAliquotas()
+        {
+            var md5MapaResumoAliquotas = new DaoParametro().ObterParametroConcentrador(291); // 291 MD5 Mapa Resumo Aliquotas
+            if (md5MapaResumoAliquotas.GetValor() == ObterMD5MapaResumoAliquotas())
+                return true;
+            else
+                return false;
+        }
+
+        // Concentrar Notas Manuais
+        public void ConcentrarNotaManual(ConcentracaoDTO concentracaoDTO)
+        {
+            using (var sessao = SessaoFactory.AbrirSessaoConcentrador())
+            {
+
+                // Manual invoices are saved in one transaction, and their hashes are updated after
+                // it commits.
+                using (var transacao = sessao.BeginTransaction())
+                {
+                    try
+                    {
+                        bool encontrouAlteracaoMD5 = false;
+                        bool encontrouAlteracaoMD5Item = false;
+                        
+
+                        // The flags keep only the result for the last note in the batch.
+                        foreach (var registro in concentracaoDTO.notasManuais)
+                        {
+                            sessao.SaveOrUpdate(registro);
+                            encontrouAlteracaoMD5 = AtualizarMD5NotaManual();
+                            encontrouAlteracaoMD5Item = AtualizarMD5NotaManualItens();
+                        }
+
+                        transacao.Commit();
+
+                        if (encontrouAlteracaoMD5)
+                        {
+                            var md5 = new DaoParametro().ObterParametroConcentrador(283);
+                            md5.SetValor(ObterMD5NotaManual());
+                            new DaoParametro().SalvarConcentrador(md5);
+                        }
+
+                        if (encontrouAlteracaoMD5Item)
+                        {
+                            var md5 = new DaoParametro().ObterParametroConcentrador(284);
+                            md5.SetValor(ObterMD5NotaManualItens());
+                            new DaoParametro().SalvarConcentrador(md5);
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        transacao.Rollback();
+                        throw ex.InnerException;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Compares the stored hash in parameter 283 with the chain recomputed from the current
+        /// notes.
+        /// </summary>
+        public bool AtualizarMD5NotaManual()
+        {
+            var md5NotaManual = new DaoParametro().ObterParametroConcentrador(283); // 283 MD5 NotaManual
+            if (md5NotaManual.GetValor() == ObterMD5NotaManual())
+                return true;
+            else
+                return false;
+        }
+
+        public string ObterMD5NotaManual()
+        {
+            var notasManuais = new DaoNotaManualConcentrador().Listar();
+            string md5Total = string.Empty;
+            foreach (var notaManual in notasManuais)
+            {
+                md5Total = Funcoes.GerarHashMD5(md5Total + notaManual.md5);
+            }
+
+            return md5Total;
+        }
+
+        /// <summary>
+        /// Compares parameter 284 with the chained hash of all note items.
+        /// </summary>
+        public bool AtualizarMD5NotaManualItens()
+        {
+            var md5NotaManualItens = new DaoParametro().ObterParametroConcentrador(284); // 284 MD5 NotaManual Itens
+            if (md5NotaManualItens.GetValor() == ObterMD5NotaManualItens())
+                return true;
+            else
+                return false;
+        }
+
+        public string ObterMD5NotaManualItens()
+        {
+            var notasManuaisItens = new DaoNotaManualtemConcentrador().Listar();
+            string md5Total = string.Empty;
+            foreach (var notaManualItem in notasManuaisItens)
+            {
+                md5Total = Funcoes.GerarHashMD5(md5Total + notaManualItem.md5);
+            }
+
+            return md5Total;
+        }
+
+        /// <summary>
+        /// Chains row hashes in listing order; the result is empty when there are no rows.
+        /// </summary>
+        public string ObterMD5MapaResumoAliquotas()
+        {
+            var mapasResumoAliquotas = new DaoMapaResumoAliquotasConcentrador().Listar();
+            string md5Total = string.Empty;
+            foreach (var mapaResumoAliquotas in mapasResumoAliquotas)
+            {
+                md5Total = Funcoes.GerarHashMD5(md5Total + mapaResumoAliquotas.md5);
+            }
+
+            return md5Total;
+        }
+
+        // Concentrar Notas Manuais
+        public void AtualizarNotaManualConcentrada(NotaManual nota)
+        {
+            // Marks the local note as sent in both flags, in its own transaction.
+            using (var sessao = SessaoFactory.AbrirSessao())
+            {
+                using (var transacaoNHibernate = sessao.BeginTransaction())
+                {
+                    try
+                    {
+                        nota.concentrado = "S";
+                        nota.concentradoAposAtualizacao = "S";
+                        sessao.SaveOrUpdate(nota);
+                        transacaoNHibernate.Commit();
+                    }
+                    catch (Exception ex)
+                    {
+                        transacaoNHibernate.Rollback();
+                        throw ex.InnerException;
+                    }
+                }
+            }
+        }
+    }
+}
