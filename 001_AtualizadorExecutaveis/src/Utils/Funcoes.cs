@@ -204,7 +204,7 @@ namespace AtualizadorExecutaveis.Utils
         /// Returns the innermost non-blank message, e.g. outer "A" wrapping inner "B" gives "B"; a
         /// blank inner message stops the walk at the outer one.
         /// </summary>
-        public static string GetDetalhamentoException(Exception ex)
+        public static string GetDetalhamentoException(this Exception ex)
         {
             if (ex.InnerException == null || string.IsNullOrWhiteSpace(ex.InnerException.Message))
             {
