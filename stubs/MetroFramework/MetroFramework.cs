@@ -67,8 +67,8 @@ namespace MetroFramework.Controls
         {
             Appearance = Appearance.Button;
             TextAlign = ContentAlignment.MiddleCenter;
-            CheckedChanged += (s, e) => Text = Checked ? "On" : "Off";
-            Text = "Off";
+            CheckedChanged += (s, e) => Text = Checked ? "Sim" : "Não";
+            Text = "Não";
         }
 
         public bool UseSelectable { get; set; }

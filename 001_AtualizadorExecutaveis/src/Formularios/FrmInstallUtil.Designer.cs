@@ -68,7 +68,7 @@ namespace AtualizadorExecutaveis.Formularios
             }
 
             concluido = true;
-            Dispose();
+            Close();
         }
 
         private void FrmInstallUtil_FormClosing(object sender, FormClosingEventArgs e)
