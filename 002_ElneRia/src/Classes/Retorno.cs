@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 
-namespace ElneRia.Classes
+namespace ElneRia.Classes.Utilitarias
 {
     /// <summary>
     /// Result returned to the caller. valido is 1 for success and 0 for failure.

@@ -1,5 +1,4 @@
 using ElneRia.Enums;
-using ElneRia.Persistencia.BDConexao;
 using ElneRia.Persistencia.Entidades.Concentrador;
 using System.Collections.Generic;
 

@@ -97,3 +97,19 @@ namespace ElneRia.Objetos.XmlNFe {
         public decimal vCOFINS { get; set; }
     }
 }
+
+namespace ElneRia.Objetos.XmlNFe {
+    public class GrupoCofinsAliquota {
+        public string CST { get; set; }
+        public decimal vBC { get; set; }
+        public decimal pCOFINS { get; set; }
+        public decimal vCOFINS { get; set; }
+    }
+
+    public class GrupoCofinsQuatidade {
+        public string CST { get; set; }
+        public decimal qBCProd { get; set; }
+        public decimal vAliqProd { get; set; }
+        public decimal vCOFINS { get; set; }
+    }
+}

@@ -92,3 +92,19 @@ namespace ElneRia.Objetos.XmlNFe {
         public decimal vPIS { get; set; }
     }
 }
+
+namespace ElneRia.Objetos.XmlNFe {
+    public class GrupoPisAliquota {
+        public string CST { get; set; }
+        public decimal vBC { get; set; }
+        public decimal pPIS { get; set; }
+        public decimal vPIS { get; set; }
+    }
+
+    public class GrupoPisQuantidade {
+        public string CST { get; set; }
+        public decimal qBCProd { get; set; }
+        public decimal vAliqProd { get; set; }
+        public decimal vPIS { get; set; }
+    }
+}

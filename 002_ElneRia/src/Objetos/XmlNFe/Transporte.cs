@@ -80,3 +80,33 @@ namespace ElneRia.Objetos.XmlNFe
         public string nLacre { get; set; }
     }
 }
+
+namespace ElneRia.Objetos.XmlNFe
+{
+    /// <summary>
+    /// transporta: the carrier.
+    /// </summary>
+    public class Transportadora
+    {
+        public string CNPJ { get; set; }
+        public string CPF { get; set; }
+        public string xNome { get; set; }
+        public string IE { get; set; }
+        public string xEnder { get; set; }
+        public string xMun { get; set; }
+        public string UF { get; set; }
+    }
+
+    /// <summary>
+    /// vol: one group of transported volumes.
+    /// </summary>
+    public class Volume
+    {
+        public string qVol { get; set; }
+        public string esp { get; set; }
+        public string marca { get; set; }
+        public string nVol { get; set; }
+        public decimal pesoL { get; set; }
+        public decimal pesoB { get; set; }
+    }
+}

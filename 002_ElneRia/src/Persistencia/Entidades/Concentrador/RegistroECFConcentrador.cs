@@ -1,4 +1,3 @@
-using ElneRia.Componentes.Extensions;
 namespace ElneRia.Persistencia.Entidades.Concentrador
 {
     /// <summary>

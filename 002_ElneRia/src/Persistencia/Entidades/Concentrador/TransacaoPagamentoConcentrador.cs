@@ -1,7 +1,6 @@
 using System;
 
 using ElneRia.Persistencia.Entidades.Pdv;
-using ElneRia.Componentes.Extensions;
 namespace ElneRia.Persistencia.Entidades.Concentrador
 {
     /// <summary>
