@@ -5,6 +5,15 @@ set -u
 cd "$(dirname "$0")"
 export MONO_IOMAP=all PATH="$PWD/stubs/bin:$PATH"
 dotnet build ElneRia.slnx -nologo -v q || { echo "0 passed, 1 failed"; exit 1; }
+
+# Certificado de teste "ElneRia Teste" no repositório CurrentUser/My do Mono, com a chave privada.
+if ! ls ~/.config/.mono/keypairs/*.xml > /dev/null 2>&1; then
+    c=$(mktemp -d)
+    openssl req -x509 -newkey rsa:2048 -nodes -keyout "$c/k.pem" -out "$c/c.pem" -subj "/CN=ElneRia Teste" -days 3650 2> /dev/null
+    openssl x509 -in "$c/c.pem" -outform der -out "$c/c.cer"
+    openssl pkcs12 -export -legacy -in "$c/c.pem" -inkey "$c/k.pem" -out "$c/c.pfx" -passout pass:segredo
+    certmgr -add -c My "$c/c.cer" > /dev/null && certmgr -importKey -c -p segredo My "$c/c.pfx" > /dev/null
+fi
 passou=0; falhou=0
 for dll in */tests/bin/Debug/net48/*.Tests.dll; do
     xml=$(mktemp)

@@ -165,9 +165,7 @@ namespace ElneRia
         {
             IDLog.GravarLog($"GetServicoConsultaRecibo => URL:{url}");
 
-            // The v4 check reads versaoRecepcaoEvento, while the v3.10 branch reads
-            // versaoNFeRetAutorizacao. Changing either setting changes which class is chosen here.
-            if (VersaoServico.v400.Equals(confServico.versaoRecepcaoEvento))
+            if (VersaoServico.v400.Equals(confServico.versaoNFeRetAutorizacao))
                 return new NfeRetAutorizacao4(url, certificado, confServico.segundosTimeOut);
             else if (Estado.PR.Equals(confServico.uf))
             {
@@ -175,9 +173,7 @@ namespace ElneRia
                     return GerarCabecalhoServico(new NfeRetAutorizacao3(url, certificado, confServico.segundosTimeOut), confServico.versaoNFeRetAutorizacao);
             }
 
-            // The header version here comes from versaoRecepcaoEvento, not
-            // versaoNFeRetAutorizacao.
-            return GerarCabecalhoServico(new NfeRetAutorizacao(url, certificado, confServico.segundosTimeOut), confServico.versaoRecepcaoEvento);
+            return GerarCabecalhoServico(new NfeRetAutorizacao(url, certificado, confServico.segundosTimeOut), confServico.versaoNFeRetAutorizacao);
         }
 
         private INfeServicoBase GetServicoInutilizacao(string url)
@@ -427,10 +423,12 @@ namespace ElneRia
             try
             {
                 // The NFe namespace is stripped by text replacement before deserializing, so the
-                // classes are read without a namespace. The form is shown without waiting, and an
-                // empty JSON string is returned right away.
+                // classes are read without a namespace. The form is shown without waiting (unless it
+                // already closed itself after writing the PDF), and an empty JSON string is
+                // returned right away.
                 var frmDanfe = new FrmDanfe(xml.Replace("xmlns=\"http://www.portalfiscal.inf.br/nfe\"", "").XmlStringParaClasse<RetornoNfeProc>(), caminhoLogo, acao, caminhoPDF);
-                frmDanfe.Show();
+                if (!frmDanfe.IsDisposed)
+                    frmDanfe.Show();
 
                 return JsonConvert.SerializeObject(string.Empty);
             }

@@ -93,7 +93,7 @@ namespace ElneRia.Utils
             // -afzip forces ZIP format instead of RAR.
             string parametros = string.Format("a -ep1 -afzip \"{0}\" \"{1}\"", NomeArquivoZip, nomeArquivo);
 
-            System.Diagnostics.Process p = System.Diagnostics.Process.Start(string.Format("\"{0}\"", arquivoWinrar), parametros);
+            System.Diagnostics.Process p = System.Diagnostics.Process.Start(arquivoWinrar, parametros);
             // Blocks until WinRAR exits so the archive is finished before its name is returned.
             p.WaitForExit();
 

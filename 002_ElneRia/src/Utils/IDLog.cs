@@ -22,6 +22,9 @@ namespace ElneRia.Utils
         {
             // Appends to MANAGER_DLL.LOG in the application directory. Errors are ignored so
             // logging can never break the caller.
+            if (!logAtivo)
+                return;
+
             try
             {
                 System.IO.StreamWriter strWriter = new System.IO.StreamWriter($"{AppDomain.CurrentDomain.BaseDirectory.ToString()}\\MANAGER_DLL.LOG", true, Encoding.UTF8);

@@ -49,6 +49,8 @@ namespace ElneRia.Persistencia.Entidades.Concentrador
             numeroSerieEcf  = transacao.numeroSerieEcf;     
             dataSoftwareBasico = transacao.dataSoftwareBasico;     
             horaSoftwareBasico  = transacao.horaSoftwareBasico;     
+            mfAdicional = transacao.mfAdicional;
+            versaoSoftwareBasico = transacao.versaoSoftwareBasico;
             cro  = transacao.cro;     
             coo  = transacao.coo;     
             gnf  = transacao.gnf;     

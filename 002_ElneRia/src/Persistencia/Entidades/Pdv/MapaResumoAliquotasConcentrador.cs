@@ -26,6 +26,7 @@ namespace ElneRia.Persistencia.Entidades.Pdv
             this.baseCalculo = mapaResumoAliquota.baseCalculo;
             this.imposto = mapaResumoAliquota.imposto;
             this.md5 = mapaResumoAliquota.md5;
+            this.iss = mapaResumoAliquota.iss;
         }
 
         /// <summary>
