@@ -14,6 +14,12 @@ if ! ls ~/.config/.mono/keypairs/*.xml > /dev/null 2>&1; then
     openssl pkcs12 -export -legacy -in "$c/c.pem" -inkey "$c/k.pem" -out "$c/c.pfx" -passout pass:segredo
     certmgr -add -c My "$c/c.cer" > /dev/null && certmgr -importKey -c -p segredo My "$c/c.pfx" > /dev/null
 fi
+# Substitutos dos servidores (stubs/), só em 127.0.0.1.
+pids=()
+python3 stubs/sefaz.py 8085 & pids+=($!)
+trap 'kill "${pids[@]}" 2> /dev/null' EXIT
+sleep 1
+
 passou=0; falhou=0
 for dll in */tests/bin/Debug/net48/*.Tests.dll; do
     xml=$(mktemp)

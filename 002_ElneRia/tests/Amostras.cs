@@ -45,6 +45,18 @@ namespace ElneRia.Tests
             return Ambiente.Assinar(lote, $"NFe{chave}");
         }
 
+        public static string Inutilizacao(int inicio, int fim, string justificativa = "Numeracao pulada por falha do sistema", string versao = "4.00")
+        {
+            var id = $"ID352611222333000181550{1:D2}{inicio:D9}{fim:D9}";
+            return Ambiente.Assinar($@"<inutNFe xmlns=""{Ns}"" versao=""{versao}""><infInut Id=""{id}""><tpAmb>2</tpAmb><xServ>INUTILIZAR</xServ><cUF>35</cUF><ano>26</ano><CNPJ>11222333000181</CNPJ><mod>55</mod><serie>1</serie><nNFIni>{inicio}</nNFIni><nNFFin>{fim}</nNFFin><xJust>{justificativa}</xJust></infInut></inutNFe>", id);
+        }
+
+        public static string Evento(string chave, string tipo, string detalhe, int sequencia = 1)
+        {
+            var id = $"ID{tipo}{chave}{sequencia:D2}";
+            return Ambiente.Assinar($@"<envEvento xmlns=""{Ns}"" versao=""1.00""><idLote>1</idLote><evento versao=""1.00""><infEvento Id=""{id}""><cOrgao>35</cOrgao><tpAmb>2</tpAmb><CNPJ>11222333000181</CNPJ><chNFe>{chave}</chNFe><dhEvento>2026-12-14T11:00:00-03:00</dhEvento><tpEvento>{tipo}</tpEvento><nSeqEvento>{sequencia}</nSeqEvento><verEvento>1.00</verEvento><detEvento versao=""1.00"">{detalhe}</detEvento></infEvento></evento></envEvento>", id);
+        }
+
         public static string NfeProc(string chave, int duplicatas = 2, int modFrete = 1)
         {
             var nfe = Ambiente.Assinar(Nfe(chave, duplicatas, modFrete), $"NFe{chave}");
