@@ -17,6 +17,7 @@ fi
 # Substitutos dos servidores (stubs/), só em 127.0.0.1.
 pids=()
 python3 stubs/sefaz.py 8085 & pids+=($!)
+python3 stubs/blocox.py 8086 & pids+=($!)
 trap 'kill "${pids[@]}" 2> /dev/null' EXIT
 sleep 1
 

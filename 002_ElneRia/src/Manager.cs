@@ -452,9 +452,10 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                // Only a WebException at the root of the exception chain is turned into the
-                // generic connection-failure message. Any other error keeps its own message.
-                if (typeof(WebException) == ex.GetBaseException().GetType())
+                // A WebException or a refused connection (SocketException) at the root of the
+                // exception chain is turned into the generic connection-failure message. Any other
+                // error keeps its own message.
+                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -472,7 +473,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (typeof(WebException) == ex.GetBaseException().GetType())
+                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -490,7 +491,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (typeof(WebException) == ex.GetBaseException().GetType())
+                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -528,7 +529,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (typeof(WebException) == ex.GetBaseException().GetType())
+                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 IDLog.GravarLog($"Erro: {ex.GetBaseException()}");
