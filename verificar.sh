@@ -14,10 +14,24 @@ if ! ls ~/.config/.mono/keypairs/*.xml > /dev/null 2>&1; then
     openssl pkcs12 -export -legacy -in "$c/c.pem" -inkey "$c/k.pem" -out "$c/c.pfx" -passout pass:segredo
     certmgr -add -c My "$c/c.cer" > /dev/null && certmgr -importKey -c -p segredo My "$c/c.pfx" > /dev/null
 fi
+# IBPT: a URL fixa (https://apidoni.ibpt.org.br) chega ao substituto pelo /etc/hosts, com um
+# certificado TLS para esse nome na lista de confiança do Mono.
+ibpt=~/.config/elneria-ibpt
+if [ ! -f "$ibpt/ibpt.pem" ]; then
+    mkdir -p "$ibpt"
+    openssl req -x509 -newkey rsa:2048 -nodes -keyout "$ibpt/ibpt.key" -out "$ibpt/ibpt.pem" -subj /CN=apidoni.ibpt.org.br \
+        -addext subjectAltName=DNS:apidoni.ibpt.org.br -days 3650 2> /dev/null
+fi
+cp "$ibpt/ibpt.pem" "/usr/share/.mono/new-certs/Trust/$(openssl x509 -in "$ibpt/ibpt.pem" -noout -subject_hash).0"
+grep -q "apidoni.ibpt.org.br" /etc/hosts || echo "127.0.0.1 apidoni.ibpt.org.br" >> /etc/hosts
+
 # Substitutos dos servidores (stubs/), só em 127.0.0.1.
 pids=()
 python3 stubs/sefaz.py 8085 & pids+=($!)
 python3 stubs/blocox.py 8086 & pids+=($!)
+python3 stubs/boletos.py 8087 elneria segredo & pids+=($!)
+python3 stubs/cep.py 8088 & pids+=($!)
+python3 stubs/ibpt.py "$ibpt/ibpt.pem" "$ibpt/ibpt.key" 443 & pids+=($!)
 trap 'kill "${pids[@]}" 2> /dev/null' EXIT
 sleep 1
 

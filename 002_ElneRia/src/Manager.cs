@@ -637,6 +637,9 @@ namespace ElneRia
 
                 var reader = new StreamReader(request?.GetResponse()?.GetResponseStream(), Encoding.UTF8);
                 var retornoPDF = JsonConvert.DeserializeObject<RetornoPDFDTO>(reader.ReadToEnd());
+                // Closing the reply frees its connection; unclosed replies use up the connections
+                // the process may open to the server, and later calls wait until they time out.
+                reader.Close();
 
                 // The PDF is written only after the service reports success. Otherwise its detail
                 // text becomes the error message.
@@ -675,6 +678,7 @@ namespace ElneRia
 
                 var reader = new StreamReader(request?.GetResponse()?.GetResponseStream(), Encoding.UTF8);
                 var listaRetornoDto = JsonConvert.DeserializeObject<List<RetornoDTO>>(reader.ReadToEnd());
+                reader.Close();
 
                 // Null fields are omitted from this reply only, unlike the other methods.
                 return JsonConvert.SerializeObject(new Retorno(listaRetornoDto), new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
