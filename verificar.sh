@@ -14,6 +14,11 @@ if ! ls ~/.config/.mono/keypairs/*.xml > /dev/null 2>&1; then
     openssl pkcs12 -export -legacy -in "$c/c.pem" -inkey "$c/k.pem" -out "$c/c.pfx" -passout pass:segredo
     certmgr -add -c My "$c/c.cer" > /dev/null && certmgr -importKey -c -p segredo My "$c/c.pfx" > /dev/null
 fi
+# Firebird 3 (RealizarConcentracao): o servidor do Debian e a senha do SYSDBA para os testes.
+pgrep -x firebird > /dev/null || { /usr/sbin/fbguard -daemon -forever; sleep 2; }
+eval "$(grep '^ISC_' /etc/firebird/3.0/SYSDBA.password)"
+export ISC_USER ISC_PASSWORD
+
 # IBPT: a URL fixa (https://apidoni.ibpt.org.br) chega ao substituto pelo /etc/hosts, com um
 # certificado TLS para esse nome na lista de confiança do Mono.
 ibpt=~/.config/elneria-ibpt
