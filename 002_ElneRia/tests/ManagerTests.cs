@@ -31,10 +31,10 @@ namespace ElneRia.Tests
         public void AtivarLogDecideSeOLogEGravado()
         {
             var log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MANAGER_DLL.LOG");
-            File.Delete(log);
             var manager = new Manager();
             manager.Configurar(Ambiente.Configuracao(ativarLog: 0));
-            manager.ConsultarNota("");
+            File.Delete(log);
+            manager.ConsultarNota("123");
             Assert.False(File.Exists(log));
 
             manager.Configurar(Ambiente.Configuracao(ativarLog: 1));
