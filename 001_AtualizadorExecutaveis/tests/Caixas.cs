@@ -10,7 +10,8 @@ namespace AtualizadorExecutaveis.Tests
 {
     /// <summary>
     /// Runs an action that opens modal windows and closes each message box it shows (Yes or OK),
-    /// keeping its text; any other new window is handed to aoAbrir once.
+    /// keeping its text; any other new window is handed to aoAbrir once. A window still open after
+    /// 30 seconds is disposed, so a failing test ends instead of waiting forever.
     /// </summary>
     static class Caixas
     {
@@ -18,6 +19,8 @@ namespace AtualizadorExecutaveis.Tests
         {
             var mensagens = new List<string>();
             var vistas = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var iniciais = new HashSet<Form>(vistas);
+            var limite = DateTime.Now.AddSeconds(30);
             var caixas = new Timer { Interval = 50 };
             caixas.Tick += (s, e) =>
             {
@@ -35,7 +38,9 @@ namespace AtualizadorExecutaveis.Tests
             janelas.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    if (form.Visible && form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) == null && vistas.Add(form))
+                    if (DateTime.Now > limite && !iniciais.Contains(form))
+                        form.Dispose();
+                    else if (form.Visible && form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance) == null && vistas.Add(form))
                         aoAbrir?.Invoke(form);
             };
             caixas.Start();
