@@ -38,7 +38,7 @@ def agora():
 
 
 def numero(prefixo):
-    return f'{prefixo}{datetime.now():%y}{next(sequencia):013d}'[:15]
+    return f'{prefixo}{datetime.now():%y}{next(sequencia):012d}'
 
 
 def texto(elemento, nome):
