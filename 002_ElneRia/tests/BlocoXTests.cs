@@ -57,18 +57,30 @@ namespace ElneRia.Tests
         }
 
         [Fact]
-        public void ConsultarReprocessarECancelarRecibo()
+        public void ConsultarReciboBlocoX()
+        {
+            var consulta = Resposta(new Manager().ConsultarReciboBlocoX(serial, Manutencao(Transmitir()), Url));
+            Assert.Equal("0", (string)consulta["SituacaoOperacaoCodigo"]);
+            Assert.Equal("1", (string)consulta["Arquivo"]["SituacaoProcessamentoCodigo"]);
+            Assert.Equal("1", (string)Resposta(new Manager().ConsultarReciboBlocoX(serial, Manutencao("00000000000000"), Url))["SituacaoOperacaoCodigo"]);
+        }
+
+        [Fact]
+        public void ReprocessarReciboBlocoX()
         {
             var recibo = Transmitir();
             var manager = new Manager();
-
-            var consulta = Resposta(manager.ConsultarReciboBlocoX(serial, Manutencao(recibo), Url));
-            Assert.Equal("0", (string)consulta["SituacaoOperacaoCodigo"]);
-            Assert.Equal("1", (string)consulta["Arquivo"]["SituacaoProcessamentoCodigo"]);
+            manager.ConsultarReciboBlocoX(serial, Manutencao(recibo), Url);
             Assert.Equal("0", (string)Resposta(manager.ReprocessarReciboBlocoX(serial, Manutencao(recibo), Url))["Arquivo"]["SituacaoProcessamentoCodigo"]);
+        }
+
+        [Fact]
+        public void CancelarReciboBlocoX()
+        {
+            var recibo = Transmitir();
+            var manager = new Manager();
             Assert.Equal("3", (string)Resposta(manager.CancelarReciboBlocoX(serial, Manutencao(recibo), Url))["Arquivo"]["SituacaoProcessamentoCodigo"]);
             Assert.Equal("Arquivo cancelado", (string)Resposta(manager.ConsultarReciboBlocoX(serial, Manutencao(recibo), Url))["SituacaoOperacaoDescricao"]);
-            Assert.Equal("1", (string)Resposta(manager.ConsultarReciboBlocoX(serial, Manutencao("00000000000000"), Url))["SituacaoOperacaoCodigo"]);
         }
 
         [Fact]
