@@ -10,6 +10,10 @@ namespace ElneRia.Tests
     /// </summary>
     public class SefazTests
     {
+        // Note numbers and voided ranges of this run, so a stand-in still holding an earlier run's
+        // notes answers as for new ones.
+        static readonly int Base = new System.Random().Next(1, 900000) * 1000;
+
         static XElement Valor(string resposta)
         {
             var json = Ambiente.Json(resposta);
@@ -40,7 +44,7 @@ namespace ElneRia.Tests
         public void AutorizarConsultarReciboEConsultarNota()
         {
             var manager = Ambiente.Configurado();
-            var chave = Amostras.Chave(101);
+            var chave = Amostras.Chave(Base + 101);
             var envio = Valor(manager.Autorizar(Amostras.EnviNFe(chave)));
             Assert.Equal("103", Campo(envio, "cStat"));
 
@@ -52,25 +56,25 @@ namespace ElneRia.Tests
             var nota = Valor(manager.ConsultarNota(chave));
             Assert.Equal("100", Campo(nota, "cStat"));
             Assert.Equal(protocolo, Campo(nota, "nProt"));
-            Assert.Equal("217", Campo(Valor(manager.ConsultarNota(Amostras.Chave(999999))), "cStat"));
+            Assert.Equal("217", Campo(Valor(manager.ConsultarNota(Amostras.Chave(Base + 999999))), "cStat"));
         }
 
         [Fact]
         public void Inutilizar()
         {
             var manager = Ambiente.Configurado();
-            var retorno = Valor(manager.Inutilizar(Amostras.Inutilizacao(500, 510)));
+            var retorno = Valor(manager.Inutilizar(Amostras.Inutilizacao(Base + 500, Base + 510)));
             Assert.Equal("102", Campo(retorno, "cStat"));
-            Assert.Equal("500", Campo(retorno, "nNFIni"));
-            Assert.Equal("510", Campo(retorno, "nNFFin"));
-            Assert.Equal("563", Campo(Valor(manager.Inutilizar(Amostras.Inutilizacao(505, 520))), "cStat"));
+            Assert.Equal((Base + 500).ToString(), Campo(retorno, "nNFIni"));
+            Assert.Equal((Base + 510).ToString(), Campo(retorno, "nNFFin"));
+            Assert.Equal("563", Campo(Valor(manager.Inutilizar(Amostras.Inutilizacao(Base + 505, Base + 520))), "cStat"));
         }
 
         [Fact]
         public void CartaCorrecaoECancelamento()
         {
             var manager = Ambiente.Configurado();
-            var chave = Amostras.Chave(102);
+            var chave = Amostras.Chave(Base + 102);
             var protocolo = Campo(Valor(manager.Autorizar(Amostras.EnviNFe(chave, "1"))), "nProt");
 
             var correcao = Valor(manager.CartaCorrecao(Amostras.Evento(chave, "110110", "<descEvento>Carta de Correcao</descEvento><xCorrecao>Corrigir o endereco do destinatario</xCorrecao><xCondUso>Condicoes de uso</xCondUso>")));
@@ -82,7 +86,7 @@ namespace ElneRia.Tests
             Assert.Equal("573", Evento(manager.Cancelar(cancelamento)));
             Assert.Equal("101", Campo(Valor(manager.ConsultarNota(chave)), "cStat"));
 
-            var desconhecida = Amostras.Chave(103);
+            var desconhecida = Amostras.Chave(Base + 103);
             Assert.Equal("494", Evento(manager.Cancelar(Amostras.Evento(desconhecida, "110111", $"<descEvento>Cancelamento</descEvento><nProt>{protocolo}</nProt><xJust>Cliente desistiu da compra</xJust>"))));
         }
 
@@ -95,7 +99,7 @@ namespace ElneRia.Tests
                 var status = Valor(manager.ConsultarStatusServico());
                 Assert.Equal("3.10", (string)status.Attribute("versao"));
                 Assert.Equal(uf, Campo(status, "cUF"));
-                Assert.Equal("217", Campo(Valor(manager.ConsultarNota(Amostras.Chave(888888))), "cStat"));
+                Assert.Equal("217", Campo(Valor(manager.ConsultarNota(Amostras.Chave(Base + 888888))), "cStat"));
                 Assert.Equal("106", Campo(Valor(manager.ConsultarRecibo("351000000000001")), "cStat"));
             }
         }
@@ -104,12 +108,12 @@ namespace ElneRia.Tests
         public void PedidoForaDoSchemaNaoEEnviado()
         {
             var manager = Ambiente.Configurado();
-            var resposta = Ambiente.Json(manager.Inutilizar(Amostras.Inutilizacao(700, 710, "curta")));
+            var resposta = Ambiente.Json(manager.Inutilizar(Amostras.Inutilizacao(Base + 700, Base + 710, "curta")));
             Assert.Equal(0, (int)resposta["valido"]);
             Assert.Contains("inutNFe_v4.00.xsd", (string)resposta["mensagem"]);
-            Assert.Equal("102", Campo(Valor(manager.Inutilizar(Amostras.Inutilizacao(700, 710))), "cStat"));
+            Assert.Equal("102", Campo(Valor(manager.Inutilizar(Amostras.Inutilizacao(Base + 700, Base + 710))), "cStat"));
 
-            resposta = Ambiente.Json(manager.Autorizar(Amostras.EnviNFe(Amostras.Chave(104)).Replace("<idLote>1</idLote>", "<idLote>A</idLote>")));
+            resposta = Ambiente.Json(manager.Autorizar(Amostras.EnviNFe(Amostras.Chave(Base + 104)).Replace("<idLote>1</idLote>", "<idLote>A</idLote>")));
             Assert.Equal(0, (int)resposta["valido"]);
             Assert.Contains("enviNFe_v4.00.xsd", (string)resposta["mensagem"]);
         }
