@@ -58,8 +58,6 @@ namespace ElneRia.Utils
                             return "envEventoCancNFe_v1.00.xsd";
                         case TipoRecepcaoEvento.CartaCorrecao:
                             return "envCCe_v1.00.xsd";
-                        case TipoRecepcaoEvento.Epec:
-                            return "envEPEC_v1.00.xsd";
                     }
                     break;
             }

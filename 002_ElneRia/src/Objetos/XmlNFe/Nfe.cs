@@ -28,20 +28,9 @@ namespace ElneRia.Objetos.XmlNFe
     }
 
     /// <summary>
-    /// avulsa: the tax office that issued a note for a taxpayer.
+    /// avulsa: the tax office that issued a note for a taxpayer; nothing reads its fields.
     /// </summary>
     public class FiscoEmitente
     {
-        public string CNPJ { get; set; }
-        public string xOrgao { get; set; }
-        public string matr { get; set; }
-        public string xAgente { get; set; }
-        public string fone { get; set; }
-        public string UF { get; set; }
-        public string nDAR { get; set; }
-        public string dEmi { get; set; }
-        public decimal vDAR { get; set; }
-        public string repEmi { get; set; }
-        public string dPag { get; set; }
     }
 }
