@@ -83,7 +83,7 @@ namespace AtualizadorExecutaveis.Formularios
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmInstallUtil));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmModulos));
             this.flpRodapeAcoes = new System.Windows.Forms.FlowLayoutPanel();
             this.btnConcluir = new MetroFramework.Controls.MetroButton();
             this.metroPanel1 = new MetroFramework.Controls.MetroPanel();
