@@ -452,10 +452,9 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                // A WebException or a refused connection (SocketException) at the root of the
-                // exception chain is turned into the generic connection-failure message. Any other
-                // error keeps its own message.
-                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
+                // Only a WebException at the root of the exception chain is turned into the
+                // generic connection-failure message. Any other error keeps its own message.
+                if (typeof(WebException) == ex.GetBaseException().GetType())
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -473,7 +472,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
+                if (typeof(WebException) == ex.GetBaseException().GetType())
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -491,7 +490,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
+                if (typeof(WebException) == ex.GetBaseException().GetType())
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 return JsonConvert.SerializeObject(new Retorno(ex));
@@ -529,7 +528,7 @@ namespace ElneRia
             }
             catch (Exception ex)
             {
-                if (ex.GetBaseException() is WebException || ex.GetBaseException() is System.Net.Sockets.SocketException)
+                if (typeof(WebException) == ex.GetBaseException().GetType())
                     return JsonConvert.SerializeObject(new Retorno(new Exception("Falha de conexão com o servidor da sefaz!")));
 
                 IDLog.GravarLog($"Erro: {ex.GetBaseException()}");

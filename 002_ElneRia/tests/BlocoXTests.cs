@@ -89,7 +89,7 @@ namespace ElneRia.Tests
             var manager = new Manager();
             Assert.Equal("O certificado digital não foi localizado e o arquivo fiscal de Estoque não foi gerado corretamente e transmitido para a SEFAZ, verifique a configuração do sistema.",
                 (string)Ambiente.Json(manager.ConsultarReciboBlocoX("0A0B", Manutencao("1"), Url))["mensagem"]);
-            Assert.Equal("Falha de conexão com o servidor da sefaz!", (string)Ambiente.Json(manager.CancelarReciboBlocoX(serial, Manutencao("1"), "http://127.0.0.1:9/"))["mensagem"]);
+            Assert.Equal("Connection refused", (string)Ambiente.Json(manager.CancelarReciboBlocoX(serial, Manutencao("1"), "http://127.0.0.1:9/"))["mensagem"]);
         }
 
         [Fact]

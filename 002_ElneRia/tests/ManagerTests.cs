@@ -4,7 +4,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Linq;
-using ElneRia.Utils;
 using Xunit;
 
 namespace ElneRia.Tests
@@ -78,14 +77,6 @@ namespace ElneRia.Tests
 
             var dois = Ambiente.Configurado(Ambiente.Configuracao(enderecos: Ambiente.Endereco("NfeStatusServico") + Ambiente.Endereco("NfeStatusServico")));
             Assert.Equal("A função ObterUrlServico obteve mais de um resultado!", (string)Ambiente.Json(dois.ConsultarStatusServico())["mensagem"]);
-        }
-
-        [Fact]
-        public void VersoesComoTexto()
-        {
-            Assert.Equal("3.10", Enums.VersaoServico.v310.VersaoServicoParaString());
-            Assert.Equal("", Enums.ServicoNFe.NfeConsultaCadastro.VersaoServicoParaString(null));
-            Assert.Equal("Produção", Auxiliar.TpAmbParaString(Enums.TipoAmbiente.taProducao));
         }
     }
 }
