@@ -104,6 +104,7 @@ namespace AtualizadorExecutaveis.Tests
                 $"InstallUtil: {Path.Combine(destino, "IDManager")}\\IDSolucaoFiscal.exe", $"InstallUtil: {Path.Combine(destino, "IDPrinter")}\\IDPrinter.exe",
                 "cmd: sc config IDManager start= auto", "cmd: net start IDManager", "cmd: sc config IDPrinter start= auto", "cmd: net start IDPrinter" })
                 Assert.Contains(esperado, comandos);
+            Assert.True(comandos.IndexOf("cmd: sc delete IDManager") < comandos.IndexOf("InstallUtil: "), comandos);
         }
 
         [Fact]

@@ -35,10 +35,17 @@ namespace AtualizadorExecutaveis.Tests
 
             var erro = Assert.Throws<Exception>(() => Funcoes.CopiarArquivosDiretorio(Path.Combine(pasta, "origem"), Path.Combine(pasta, "x")));
             Assert.Equal($"O diretório {Path.Combine(pasta, "origem")} não foi encontrado!", erro.Message);
+
+            // A destination that cannot take the file (a folder of the same name) stops the move,
+            // and the file stays in the source folder.
+            var travado = Criar("travado/c.txt", "c");
+            Directory.CreateDirectory(Path.Combine(pasta, "destino", "c.txt"));
+            Assert.Throws<Exception>(() => Funcoes.CopiarArquivosDiretorio(Path.GetDirectoryName(travado), Path.Combine(pasta, "destino")));
+            Assert.Equal("c", File.ReadAllText(travado));
         }
 
         [Fact]
-        public void MoverArquivoSubstituiDestinoEFalhaEmSilencio()
+        public void MoverArquivoSubstituiDestinoEAvisaFalha()
         {
             var origem = Criar("novo.exe", "novo");
             var destino = Criar("app/novo.exe", "velho");
@@ -46,7 +53,8 @@ namespace AtualizadorExecutaveis.Tests
             Funcoes.MoverArquivo(origem, destino);
             Assert.Equal("novo", File.ReadAllText(destino));
             Assert.False(File.Exists(origem));
-            Funcoes.MoverArquivo(origem, destino);
+            Assert.StartsWith($"Não foi possivel mover o arquivo {origem}!", Assert.Throws<Exception>(() => Funcoes.MoverArquivo(origem, destino)).Message);
+            Assert.StartsWith($"Não foi possivel copiar o arquivo {origem}!", Assert.Throws<Exception>(() => Funcoes.CopiarArquivo(origem, destino)).Message);
         }
 
         [Fact]

@@ -195,7 +195,7 @@ namespace AtualizadorExecutaveis.Formularios
             // 
             this.ofdArquivo.DefaultExt = "exe";
             this.ofdArquivo.FileName = "InstallUtil*.exe";
-            this.ofdArquivo.Filter = "Exe Files (.exe)|*.exe|All Files (*.*)|*.*\"";
+            this.ofdArquivo.Filter = "Exe Files (.exe)|*.exe|All Files (*.*)|*.*";
             this.ofdArquivo.InitialDirectory = "C:\\Windows\\Microsoft.NET\\Framework\\v4.0.30319";
             this.ofdArquivo.Title = "Localizar arquivo InstallUtil.exe";
             // 

@@ -223,6 +223,9 @@ namespace AtualizadorExecutaveis.Formularios
             p.StandardInput.WriteLine($"cd {Environment.SystemDirectory}");
             p.StandardInput.WriteLine($"net stop {nomeServico}");
             p.StandardInput.WriteLine($"sc delete {nomeServico}");
+            // cmd ends when its input closes; waiting for it keeps the copy from racing the stop.
+            p.StandardInput.Close();
+            p.WaitForExit();
 
             p.Close();
         }

@@ -70,6 +70,8 @@ namespace AtualizadorExecutaveis.Objetos
                 processInstaller.StartInfo.Arguments = $"\"{ObterNomeInstaladorServico()}\"";
                 
                 processInstaller.Start();
+                // Read to the end so InstallUtil never blocks on a full output pipe.
+                processInstaller.StandardOutput.ReadToEnd();
                 processInstaller.WaitForExit();
                 processInstaller.Close();
             }

@@ -94,7 +94,9 @@ namespace AtualizadorExecutaveis.Utils
             foreach (FileInfo file in arquivos)
             {
                 FileSecurity fileSecurity = File.GetAccessControl(file.FullName);
-                SecurityIdentifier identifier = WindowsIdentity.GetCurrent().User;
+                SecurityIdentifier identifier;
+                using (WindowsIdentity identidade = WindowsIdentity.GetCurrent())
+                    identifier = identidade.User;
 
                 fileSecurity.SetOwner(identifier);
                 fileSecurity.SetAccessRule(new FileSystemAccessRule(identifier, FileSystemRights.FullControl, AccessControlType.Allow));
@@ -108,8 +110,8 @@ namespace AtualizadorExecutaveis.Utils
 
         /// <summary>
         /// A missing source throws; the destination is created if needed. Files go first, then
-        /// subfolders recursively. When moving, the source folder is then deleted recursively,
-        /// together with anything left in it.
+        /// subfolders recursively. When moving, the source folder is then deleted recursively; a
+        /// file that fails to move throws first, so it is never deleted with the folder.
         /// </summary>
         public static void CopiarArquivosDiretorio(string diretorioOrigem, string diretorioDestino, bool moverArquivos = true)
         {
@@ -167,8 +169,8 @@ namespace AtualizadorExecutaveis.Utils
         }
 
         /// <summary>
-        /// Copy errors are swallowed. The attributes reset keeps a read-only source flag from
-        /// blocking the next update of this file.
+        /// A copy error is thrown with the file name. The attributes reset keeps a read-only source
+        /// flag from blocking the next update of this file.
         /// </summary>
         public static void CopiarArquivo(string arquivoOrigem, string arquivoDestino)
         {
@@ -178,14 +180,15 @@ namespace AtualizadorExecutaveis.Utils
                 new FileInfo(arquivoOrigem).CopyTo(arquivoDestino, true);
                 File.SetAttributes(arquivoDestino, FileAttributes.Normal);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception($"Não foi possivel copiar o arquivo {arquivoOrigem}! {ex.Message}");
             }
         }
 
         /// <summary>
         /// MoveTo does not overwrite in .NET Framework, so any existing destination is deleted
-        /// first. Errors are swallowed, leaving the file in the source folder.
+        /// first. An error is thrown with the file name, leaving the file in the source folder.
         /// </summary>
         public static void MoverArquivo(string arquivoOrigem, string arquivoDestino)
         {
@@ -195,8 +198,9 @@ namespace AtualizadorExecutaveis.Utils
                 new FileInfo(arquivoOrigem).MoveTo(arquivoDestino);
                 File.SetAttributes(arquivoDestino, FileAttributes.Normal);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception($"Não foi possivel mover o arquivo {arquivoOrigem}! {ex.Message}");
             }
         }
 
