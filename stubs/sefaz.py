@@ -3,7 +3,8 @@
 
 Listens on 127.0.0.1 (port from the command line, 8085 by default) and answers every path: the
 operation comes from the SOAPAction (SOAP 1.1) or the action of the Content-Type (SOAP 1.2), the
-service namespace and the request from the nfeDadosMsg element of the body. State lives in memory while the process runs:
+service namespace and the request from the nfeDadosMsg element of the body; an action outside that
+namespace is an unknown operation (HTTP 500). State lives in memory while the process runs:
   consStatServ  -> retConsStatServ 107 for the cUF and tpAmb asked
   enviNFe       -> each NFe must be signed and have its key in infNFe/@Id; it gets a protocol;
                    indSinc 1 answers the protocols, 0 answers a receipt (nRec)
@@ -177,6 +178,9 @@ class Sefaz(BaseHTTPRequestHandler):
         envelope = ET.fromstring(corpo)
         dados = envelope.find(f'{{{ENVELOPES[soap]}}}Body')[0]
         namespace = dados.tag[1:].split('}')[0]
+        if not acao.startswith(namespace + '/'):
+            self.send_error(500, f'Operacao desconhecida: {acao}')
+            return
         pedido = dados if dados.tag.split('}')[1] in SERVICOS else dados[0]
         nome = pedido.tag.split('}')[1]
         with trava:

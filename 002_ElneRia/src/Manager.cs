@@ -601,6 +601,8 @@ namespace ElneRia
 
                 nomeArquivoAssinado = $"{caminhoDiretorio}{Path.GetFileNameWithoutExtension(caminhoArquivoXml)}_ASSINADO.xml";
                 Funcoes.ExcluirArquivo(nomeArquivoAssinado);
+                // Saved without indentation, which would add whitespace to the signed content.
+                xmlDoc.PreserveWhitespace = true;
                 xmlDoc.Save(nomeArquivoAssinado);
 
                 Funcoes.ExcluirArquivo(caminhoArquivoXml);

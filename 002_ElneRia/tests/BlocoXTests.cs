@@ -110,7 +110,11 @@ namespace ElneRia.Tests
             File.WriteAllText(arquivo, Manutencao("1"));
             Assert.Equal($"{pasta}\\Estoque_ASSINADO.xml", (string)assinar.Invoke(new Manager(), new object[] { serial, arquivo, true }));
             Assert.False(File.Exists(arquivo));
-            Assert.True(File.Exists(Path.Combine(pasta, "Estoque_ASSINADO.xml")));
+            documento = new XmlDocument { PreserveWhitespace = true };
+            documento.Load(Path.Combine(pasta, "Estoque_ASSINADO.xml"));
+            verificacao = new SignedXml(documento);
+            verificacao.LoadXml((XmlElement)documento.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
+            Assert.True(verificacao.CheckSignature(Ambiente.Certificado(), true));
         }
     }
 }

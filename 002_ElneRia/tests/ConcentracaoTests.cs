@@ -103,13 +103,21 @@ namespace ElneRia.Tests
 
             using (var sessao = Sessoes(local).OpenSession())
                 PopularBancoLocal(sessao);
+            using (var sessao = Sessoes(concentrador).OpenSession())
+            {
+                // The hash of type 2 no longer matches its table, so it must stay as it is.
+                var adulterado = new Parametro { codigo = 286 };
+                adulterado.SetValor("ADULTERADO");
+                sessao.Save(adulterado);
+                sessao.Flush();
+            }
 
             var resposta = Ambiente.Json(manager.RealizarConcentracao(Json(local, concentrador)));
             Assert.True(1 == (int)resposta["valido"], (string)resposta["mensagem"]);
             Assert.True((bool)resposta["dadosConcentracao"]["realizouConcentracao"]);
             Assert.Equal("10/12/2026 09:30:00", (string)resposta["dadosConcentracao"]["dataHoraPrimeiraMovimentacao"]);
             Assert.Equal("11/12/2026 15:45:00", (string)resposta["dadosConcentracao"]["dataHoraUltimaAtualizacaoEstoque"]);
-            Assert.Equal("11/12/2026 10:00:00", (string)resposta["dadosConcentracao"]["dataHoraUltimaAtualizacaoEstoqueDiaAnterior"]);
+            Assert.Equal("10/12/2026 09:30:00", (string)resposta["dadosConcentracao"]["dataHoraUltimaAtualizacaoEstoqueDiaAnterior"]);
 
             using (var sessao = Sessoes(concentrador).OpenSession())
             {
@@ -136,7 +144,7 @@ namespace ElneRia.Tests
                 Assert.Equal(Cadeia(new[] { "M1" }), parametros[290]);
                 Assert.Equal(Cadeia(new[] { "A1" }), parametros[291]);
                 Assert.Equal(Cadeia(new[] { "N1" }), parametros[283]);
-                Assert.Equal(Cadeia(new[] { "R2", "R4" }), parametros[286]);
+                Assert.Equal("ADULTERADO", parametros[286]);
                 Assert.Equal(Cadeia(new[] { "R3" }), parametros[287]);
             }
 
@@ -167,6 +175,7 @@ namespace ElneRia.Tests
             Assert.Equal(new DateTime(2026, 12, 10, 8, 0, 0), dados.estoqueUltimaAtualizacao);
             dados.ControlarDatas(new DateTime(2026, 12, 9, 21, 0, 0));
             Assert.Equal(new DateTime(2026, 12, 9, 21, 0, 0), dados.estoqueUltimaAtualizacaoDiaAnterior);
+            dados.ControlarDatas(new DateTime(2026, 12, 10, 7, 0, 0));
             dados.ControlarDatas(new DateTime(2026, 12, 1, 7, 0, 0));
             Assert.Equal(new DateTime(2026, 12, 1, 7, 0, 0), dados.dataHoraMovimentacaoMaisAntiga);
             Assert.Equal(new DateTime(2026, 12, 9, 21, 0, 0), dados.estoqueUltimaAtualizacaoDiaAnterior);

@@ -63,10 +63,32 @@ namespace ElneRia.Tests
         [Theory]
         [InlineData(0, "0-EMITENTE")]
         [InlineData(2, "2-TERCEIRO")]
+        [InlineData(3, "3-PROPRIO REMETENTE")]
         [InlineData(9, "9-SEM FRETE")]
         public void RotuloDoFrete(int modFrete, string rotulo)
         {
             Assert.Contains($"FretePorConta: {rotulo}", ImprimirPdf(Amostras.NfeProc(Amostras.Chave(108), modFrete: modFrete)));
+        }
+
+        [Fact]
+        public void NotaSemInformacoesAdicionaisNemParcelasEFalhaAoGravar()
+        {
+            var xml = Regex.Replace(Amostras.NfeProc(Amostras.Chave(110), duplicatas: 0), "<infAdic>.*?</infAdic>", "");
+            Assert.Contains("NumeroNota: 110", ImprimirPdf(xml));
+            Assert.Equal(0, (int)Ambiente.Json(new Manager().ImprimirDanfe(xml, null, "PDF", Path.Combine(pasta, "naoexiste", "danfe.pdf")))["valido"]);
+        }
+
+        [Fact]
+        public void GruposOutrosDePisECofinsPorPercentual()
+        {
+            var cofins = new GrupoCofinsOutros { CST = "99" };
+            cofins.AdicionarBaseCalculo(100m);
+            cofins.AdicionarAliquotaPercentual(7.6m);
+            var pis = new GrupoPisOutros { CST = "99" };
+            pis.AdicionarBaseCalculo(100m);
+            pis.AdicionarAliquotaPercentual(1.65m);
+            Assert.Contains("<vBC>100</vBC><pCOFINS>7.6</pCOFINS>", ElneRia.Utils.FuncoesXml.ClasseParaXmlString(new ImpostoCofins(cofins)));
+            Assert.Contains("<vBC>100</vBC><pPIS>1.65</pPIS>", ElneRia.Utils.FuncoesXml.ClasseParaXmlString(new ImpostoPis(pis)));
         }
 
         [Fact]

@@ -50,6 +50,8 @@ namespace ElneRia.Tests
 
                     var resposta = Ambiente.Json(manager.EnviarEmail(Email(porta, anexos: anexos)));
                     Assert.True(1 == (int)resposta["valido"], (string)resposta["mensagem"]);
+                    // Every attachment is closed after sending, not only the last one.
+                    new FileStream(Path.Combine(pasta, "nota.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
                     Assert.Equal(1, (int)Ambiente.Json(manager.EnviarEmail(Email(porta, html: false)))["valido"]);
 
                     var mensagens = Directory.GetFiles(Path.Combine(caixa, "new")).Select(File.ReadAllText).ToList();

@@ -96,7 +96,7 @@ namespace ElneRia.Formulario
 
                 if (retornoNFe.NFe.infNFe.cobr != null)
                 {
-                    if (retornoNFe.NFe.infNFe.cobr != null && retornoNFe.NFe.infNFe.cobr.dup.Length > 12)
+                    if (retornoNFe.NFe.infNFe.cobr != null && retornoNFe.NFe.infNFe.cobr.dup?.Length > 12)
                     {
                         List<Duplicata> dupicatas = new List<Duplicata>();
                         dupicatas.AddRange(retornoNFe.NFe.infNFe.cobr.dup);
@@ -137,7 +137,7 @@ namespace ElneRia.Formulario
                 rltDanfe.LocalReport.SetParameters(new ReportParameter("ChaveNotaFormatada", Funcoes.FormatarChaveAutorizacao(retornoNFe.protocoloRetorno.infProt.chNFe)));
                 rltDanfe.LocalReport.SetParameters(new ReportParameter("BarCode", imagemCodigoBarras));
                 rltDanfe.LocalReport.SetParameters(new ReportParameter("ProtocoloAutorizacao", retornoNFe.protocoloRetorno.infProt.nProt));
-                rltDanfe.LocalReport.SetParameters(new ReportParameter("InformacoesAdicionais", "INFORMAÇÕES COMPLEMENTARES \n\n" + retornoNFe.NFe.infNFe.infAdic.infCpl));
+                rltDanfe.LocalReport.SetParameters(new ReportParameter("InformacoesAdicionais", "INFORMAÇÕES COMPLEMENTARES \n\n" + retornoNFe.NFe.infNFe.infAdic?.infCpl));
                 rltDanfe.LocalReport.SetParameters(new ReportParameter("FretePorConta", freteConta));
                 
                 // "vazio" is sent when the path is blank or the file is absent, so the Logotipo
@@ -145,7 +145,8 @@ namespace ElneRia.Formulario
                 string logotipoBase64 = "vazio";
                 if (!string.IsNullOrWhiteSpace(caminhoLogo) && File.Exists(caminhoLogo))
                 {
-                    logotipoBase64 = Funcoes.ConvertImageToBase64(new Bitmap(caminhoLogo));
+                    using (var logotipo = new Bitmap(caminhoLogo))
+                        logotipoBase64 = Funcoes.ConvertImageToBase64(logotipo);
                 }
                 rltDanfe.LocalReport.SetParameters(new ReportParameter("Logotipo", logotipoBase64));
 
@@ -156,7 +157,9 @@ namespace ElneRia.Formulario
                     var bytes = rltDanfe.LocalReport.Render("PDF");
                     File.WriteAllBytes(caminhoPDF, bytes);
                     rltDanfe.RefreshReport();
+                    // Close disposes the form, which has no window yet; nothing else may touch it.
                     Close();
+                    return;
                 }
 
                 rltDanfe.RefreshReport();
@@ -165,11 +168,13 @@ namespace ElneRia.Formulario
             {
                 GravarLog(string.Format("Erro: {0}", ex.GetBaseException().ToString()));
                 GravarLog(ex.Message);
+                // The caller must know the report was not rendered or written.
+                throw;
             }
         }
         
         /// <summary>
-        /// Maps the freight mode to its printed label; any value other than 0, 1 or 2 prints as
+        /// Maps the freight mode to its printed label; any value other than 0 to 4 prints as
         /// "9-SEM FRETE".
         /// </summary>
         private string ObterTipoFrete(int modFrete)
@@ -185,6 +190,12 @@ namespace ElneRia.Formulario
                 case 2:
                     return "2-TERCEIRO";
 
+                case 3:
+                    return "3-PROPRIO REMETENTE";
+
+                case 4:
+                    return "4-PROPRIO DESTINATARIO";
+
                 default:
                     return "9-SEM FRETE";
             }
@@ -197,7 +208,7 @@ namespace ElneRia.Formulario
             {
                 // Appends in UTF-8 to MANAGER_DLL.LOG in the application base directory.
                 System.IO.StreamWriter file = new System.IO.StreamWriter(string.Format(@"{0}\MANAGER_DLL.LOG", System.AppDomain.CurrentDomain.BaseDirectory.ToString()), true, System.Text.Encoding.UTF8);
-                file.WriteLine(string.Format("{0} - {1}", DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss"), conteudo));
+                file.WriteLine(string.Format("{0} - {1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), conteudo));
                 file.Close();
             }
             catch (Exception)

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using System;
 
 namespace ElneRia.Objetos
 {
@@ -34,12 +35,12 @@ namespace ElneRia.Objetos
         public string vigenciaInicio { get; set; }
 
         /// <summary>
-        /// Values go into the query string without URL encoding, so a description holding &amp; or
-        /// spaces changes the request.
+        /// The description and unit are URL encoded, so &amp;, spaces or = stay inside their
+        /// values.
         /// </summary>
         public string GetUrlConsulta()
         {
-            string url = $"token={token}&cnpj={cnpj}&codigo={codigo}&uf={uf}&ex={ex}&descricao={descricao}&unidadeMedida={unidadeMedida}&valor=0";
+            string url = $"token={token}&cnpj={cnpj}&codigo={codigo}&uf={uf}&ex={ex}&descricao={Uri.EscapeDataString(descricao ?? string.Empty)}&unidadeMedida={Uri.EscapeDataString(unidadeMedida ?? string.Empty)}&valor=0";
             // Services and products use different endpoints; only the product request adds gtin=0.
             if (tipoServico)
             {

@@ -97,6 +97,7 @@ namespace ElneRia.Utils
         /// <returns>Reportamento do resultado da validação</returns>
         public Retorno ValidarConexao()
         {
+            TcpClient tcpClient = null;
             try
             {
                 ValidarConfiguracao(this.servidor, "Servidor SMTP não configurado.");
@@ -109,7 +110,7 @@ namespace ElneRia.Utils
                     throw new Exception("Porta SMTP não configurada.");
                 }
 
-                TcpClient tcpClient = new TcpClient();
+                tcpClient = new TcpClient();
                 var result = tcpClient.BeginConnect(this.servidor, this.porta, null, null);
                 // This is only a one-second TCP reachability probe and does not use
                 // segundosTimeout. A server that takes longer to accept the connection fails this
@@ -127,6 +128,11 @@ namespace ElneRia.Utils
             catch (Exception ex)
             {
                 return new Retorno(ex);
+            }
+            finally
+            {
+                // The probe's socket is closed whatever the result.
+                tcpClient?.Close();
             }
         }
 
@@ -201,7 +207,10 @@ namespace ElneRia.Utils
             }
             finally
             {
-                // Attachments are detached from the message whether the send succeeded or failed.
+                // Attachments are closed and detached from the message whether the send succeeded
+                // or failed.
+                foreach (Attachment anexo in mensagem.Attachments)
+                    anexo.Dispose();
                 mensagem.Attachments.Clear();
 
                 if (arquivoAnexo != null)

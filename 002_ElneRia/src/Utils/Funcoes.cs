@@ -238,7 +238,10 @@ namespace ElneRia.Utils
                 };
 
                 // Wrapping the result in a new Bitmap scales it to exactly width by height.
-                return new Bitmap(barCodeWriter.Write(txt.Text), width, height);
+                using (var codigoBarras = barCodeWriter.Write(txt.Text))
+                using (txt)
+                using (txt.Font)
+                    return new Bitmap(codigoBarras, width, height);
             }
             catch
             {

@@ -156,10 +156,9 @@ namespace ElneRia.Utils
             try
             {
                 byte[] SHA1HashData = Encoding.ASCII.GetBytes(conteudo);
-                var SHA1 = new SHA1CryptoServiceProvider();
-
-                // Returns 40 uppercase hex characters without separators.
-                return BitConverter.ToString(SHA1.ComputeHash(SHA1HashData)).Replace("-", "");
+                using (var SHA1 = new SHA1CryptoServiceProvider())
+                    // Returns 40 uppercase hex characters without separators.
+                    return BitConverter.ToString(SHA1.ComputeHash(SHA1HashData)).Replace("-", "");
             }
             catch (Exception ex)
             {

@@ -29,7 +29,7 @@ namespace ElneRia.Utils
             {
                 System.IO.StreamWriter strWriter = new System.IO.StreamWriter($"{AppDomain.CurrentDomain.BaseDirectory.ToString()}\\MANAGER_DLL.LOG", true, Encoding.UTF8);
 
-                strWriter.WriteLine($"{DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss")} - {conteudo}");
+                strWriter.WriteLine($"{DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")} - {conteudo}");
                 strWriter.Close();
             }
             catch (Exception)

@@ -60,7 +60,7 @@ namespace ElneRia.Classes.Concentracao
 
             // A newer movement becomes the last stock update. When it falls on a later day, the
             // old last update moves to the previous-day slot, but only if it is on a later day
-            // than that slot.
+            // than that slot. An older movement from an earlier day can take the previous-day slot.
             if (dataHoraMovimentacao > estoqueUltimaAtualizacao)
             {
                 if (dataHoraMovimentacao.Date > estoqueUltimaAtualizacao.Date)
@@ -73,7 +73,7 @@ namespace ElneRia.Classes.Concentracao
 
                 estoqueUltimaAtualizacao = dataHoraMovimentacao;
             }
-            else if (dataHoraMovimentacao > estoqueUltimaAtualizacaoDiaAnterior)
+            else if (dataHoraMovimentacao.Date < estoqueUltimaAtualizacao.Date && dataHoraMovimentacao > estoqueUltimaAtualizacaoDiaAnterior)
             {
                 estoqueUltimaAtualizacaoDiaAnterior = dataHoraMovimentacao;
             }

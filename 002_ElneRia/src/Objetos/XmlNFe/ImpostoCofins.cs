@@ -40,8 +40,10 @@ namespace ElneRia.Objetos.XmlNFe {
         /// Each array slot is written under the name in the same slot of tiposCofins, so both
         /// arrays must keep the same length and order.
         /// </summary>
+        [XmlElement("pCOFINS", typeof(decimal))]
         [XmlElement("qBCProd", typeof(decimal))]
         [XmlElement("vAliqProd", typeof(decimal))]
+        [XmlElement("vBC", typeof(decimal))]
         [XmlChoiceIdentifier("tiposCofins")]
         public decimal[] tributos { get; set; }
 
@@ -52,41 +54,45 @@ namespace ElneRia.Objetos.XmlNFe {
         public decimal vCOFINS { get; set; }
 
         public GrupoCofinsOutros() {
-            // Fixed as quantity then value rate, so slot 0 always serializes as qBCProd and slot 1
-            // as vAliqProd.
+            // Quantity then value rate by default: slot 0 serializes as qBCProd and slot 1 as
+            // vAliqProd, unless the base and percentage methods set vBC and pCOFINS.
             tiposCofins = new TCofins[2] { TCofins.qBCProd, TCofins.vAliqProd };
             tributos = new decimal[2];
         }
 
         /// <summary>
-        /// Shares slot 0 with AdicionarQuantidade; the last call wins and the element name stays
-        /// qBCProd.
+        /// Shares slot 0 with AdicionarQuantidade; the last call wins, with its element name (vBC
+        /// here, qBCProd there).
         /// </summary>
         public void AdicionarBaseCalculo(decimal valor) {
             tributos[0] = valor;
+            tiposCofins[0] = TCofins.vBC;
         }
 
         /// <summary>
-        /// Shares slot 1 with AdicionarAliquotaValor; written as vAliqProd whichever method set it.
+        /// Shares slot 1 with AdicionarAliquotaValor; written as pCOFINS here, vAliqProd there.
         /// </summary>
         public void AdicionarAliquotaPercentual(decimal valor) {
             tributos[1] = valor;
+            tiposCofins[1] = TCofins.pCOFINS;
         }
 
         public void AdicionarQuantidade(decimal valor) {
             tributos[0] = valor;
+            tiposCofins[0] = TCofins.qBCProd;
         }
 
         public void AdicionarAliquotaValor(decimal valor) {
             tributos[1] = valor;
+            tiposCofins[1] = TCofins.vAliqProd;
         }
     }
 
     public class ImpostoCofinsSubstituicao {
-        [XmlElement("pCOFINS", typeof(string))]
-        [XmlElement("qBCProd", typeof(string))]
-        [XmlElement("vAliqProd", typeof(string))]
-        [XmlElement("vBC", typeof(string))]
+        [XmlElement("pCOFINS", typeof(decimal))]
+        [XmlElement("qBCProd", typeof(decimal))]
+        [XmlElement("vAliqProd", typeof(decimal))]
+        [XmlElement("vBC", typeof(decimal))]
         [XmlChoiceIdentifier("tiposCofins")]
         public decimal[] tributos { get; set; }
 

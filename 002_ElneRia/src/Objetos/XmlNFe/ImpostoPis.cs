@@ -37,8 +37,10 @@ namespace ElneRia.Objetos.XmlNFe {
         /// Names come from tipoPis slot by slot; the two arrays must stay the same length and in
         /// step.
         /// </summary>
+        [XmlElement("pPIS", typeof(decimal))]
         [XmlElement("qBCProd", typeof(decimal))]
         [XmlElement("vAliqProd", typeof(decimal))]
+        [XmlElement("vBC", typeof(decimal))]
         [XmlChoiceIdentifier("tipoPis")]
         public decimal[] tributos { get; set; }
 
@@ -49,39 +51,44 @@ namespace ElneRia.Objetos.XmlNFe {
         public decimal vPIS { get; set; }
 
         public GrupoPisOutros() {
-            // Slot 0 is always written as qBCProd and slot 1 as vAliqProd.
+            // Slot 0 is written as qBCProd and slot 1 as vAliqProd, unless the base and percentage
+            // methods set vBC and pPIS.
             tipoPis = new TPis[2] { TPis.qBCProd, TPis.vAliqProd };
             tributos = new decimal[2];
         }
 
         /// <summary>
-        /// Writes the same slot as AdicionarQuantidade, so only the later value survives.
+        /// Writes the same slot as AdicionarQuantidade, so only the later value survives, as vBC.
         /// </summary>
         public void AdicionarBaseCalculo(decimal valor) {
             tributos[0] = valor;
+            tipoPis[0] = TPis.vBC;
         }
 
         /// <summary>
-        /// Writes the same slot as AdicionarAliquotaValor, serialized as vAliqProd.
+        /// Writes the same slot as AdicionarAliquotaValor, serialized as pPIS.
         /// </summary>
         public void AdicionarAliquotaPercentual(decimal valor) {
             tributos[1] = valor;
+            tipoPis[1] = TPis.pPIS;
         }
 
         public void AdicionarQuantidade(decimal valor) {
             tributos[0] = valor;
+            tipoPis[0] = TPis.qBCProd;
         }
 
         public void AdicionarAliquotaValor(decimal valor) {
             tributos[1] = valor;
+            tipoPis[1] = TPis.vAliqProd;
         }
     }
 
     public class ImpostoPisSubstituicao {
-        [XmlElement("pPIS", typeof(string))]
-        [XmlElement("qBCProd", typeof(string))]
-        [XmlElement("vAliqProd", typeof(string))]
-        [XmlElement("vBC", typeof(string))]
+        [XmlElement("pPIS", typeof(decimal))]
+        [XmlElement("qBCProd", typeof(decimal))]
+        [XmlElement("vAliqProd", typeof(decimal))]
+        [XmlElement("vBC", typeof(decimal))]
         [XmlChoiceIdentifier("tipoPis")]
         public decimal[] tributos { get; set; }
 

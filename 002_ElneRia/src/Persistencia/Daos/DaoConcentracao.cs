@@ -3,6 +3,7 @@ using ElneRia.Persistencia.Entidades.Concentrador;
 using ElneRia.Persistencia.Entidades.Pdv;
 using ElneRia.Utils;
 using System;
+using System.Collections.Generic;
 
 namespace ElneRia.Persistencia.Daos
 {
@@ -25,7 +26,7 @@ namespace ElneRia.Persistencia.Daos
                     {
                         bool encontrouAlteracaoMD5MapaResumo = false;
                         bool encontrouAlteracaoMD5MapaResumoAliquotas = false;
-                        bool encontrouAlteracaoMD5 = false;
+                        var encontrouAlteracaoMD5 = new Dictionary<int, bool>();
 
                         foreach (var registro in concentracaoDTO.transacoes)
                         {
@@ -62,12 +63,12 @@ namespace ElneRia.Persistencia.Daos
                             encontrouAlteracaoMD5MapaResumoAliquotas = AtualizarMD5MapaResumoAliquotas();
                         }
 
-                        // The flag keeps the result of the last record type only, yet the block
-                        // below rewrites the hash for every type in the batch.
+                        // Each record type keeps its own result, so the block below rewrites the
+                        // hash only of the types whose check passed.
                         foreach (var registro in concentracaoDTO.registrosMD5)
                         {
                             sessao.SaveOrUpdate(registro);
-                            encontrouAlteracaoMD5 = AtualizarMD5ParametrosConcentrador(registro.tipoRegistro);
+                            encontrouAlteracaoMD5[registro.tipoRegistro] = AtualizarMD5ParametrosConcentrador(registro.tipoRegistro);
                         }
 
                         // Hashes are rewritten after the commit, each in its own session, so a
@@ -86,11 +87,13 @@ namespace ElneRia.Persistencia.Daos
                             md5.SetValor(ObterMD5MapaResumoAliquotas());
                             new DaoParametro().SalvarConcentrador(md5);
                         }
-                        if (encontrouAlteracaoMD5)
+                        if (encontrouAlteracaoMD5.ContainsValue(true))
                         {
 
                             foreach (var registro in concentracaoDTO.registrosMD5)
                             {
+                                if (!encontrouAlteracaoMD5[registro.tipoRegistro])
+                                    continue;
 
                                 var codigoParametroMd5 = ObterCodigoParametroMD5(registro.tipoRegistro);
 
@@ -103,8 +106,10 @@ namespace ElneRia.Persistencia.Daos
                     }
                     catch (Exception ex)
                     {
-                        transacao.Rollback();
-                        throw ex.InnerException;
+                        // A hash failure comes after the commit, with nothing left to roll back.
+                        if (transacao.IsActive)
+                            transacao.Rollback();
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }
@@ -129,7 +134,7 @@ namespace ElneRia.Persistencia.Daos
                     catch (Exception ex)
                     {
                         transacaoNHibernate.Rollback();
-                        throw ex.InnerException;
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }
@@ -272,8 +277,10 @@ namespace ElneRia.Persistencia.Daos
                     }
                     catch (Exception ex)
                     {
-                        transacao.Rollback();
-                        throw ex.InnerException;
+                        // A hash failure comes after the commit, with nothing left to roll back.
+                        if (transacao.IsActive)
+                            transacao.Rollback();
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }
@@ -361,7 +368,7 @@ namespace ElneRia.Persistencia.Daos
                     catch (Exception ex)
                     {
                         transacaoNHibernate.Rollback();
-                        throw ex.InnerException;
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }

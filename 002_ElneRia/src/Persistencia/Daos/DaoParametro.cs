@@ -44,9 +44,8 @@ namespace ElneRia.Persistencia.Daos
                     catch (Exception ex)
                     {
                         transacao.Rollback();
-                        // Rethrows only the inner exception, so an error with no inner exception
-                        // surfaces as a null rethrow.
-                        throw ex.InnerException;
+                        // Rethrows the inner exception when present, else the error itself.
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }

@@ -27,7 +27,7 @@ namespace ElneRia.Persistencia.Daos
                     catch (Exception ex)
                     {
                         transacao.Rollback();
-                        throw ex.InnerException;
+                        throw ex.InnerException ?? ex;
                     }
                 }
             }

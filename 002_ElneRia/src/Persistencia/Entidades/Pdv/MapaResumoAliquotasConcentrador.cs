@@ -30,12 +30,12 @@ namespace ElneRia.Persistencia.Entidades.Pdv
         }
 
         /// <summary>
-        /// Returns false whenever this row has no parent summary.
+        /// Returns false whenever either row has no parent summary.
         /// </summary>
         public override bool Equals(object obj)
         {
             MapaResumoAliquotasConcentrador mapaResumoAliquotasConcentrador =  obj as MapaResumoAliquotasConcentrador;
-            return mapaResumoAliquotasConcentrador != null && mapaResumo != null && 
+            return mapaResumoAliquotasConcentrador != null && mapaResumo != null && mapaResumoAliquotasConcentrador.mapaResumo != null &&
                 (mapaResumoAliquotasConcentrador.mapaResumo.transacaoId == mapaResumo.transacaoId) &&
                 (mapaResumoAliquotasConcentrador.mapaResumo.numeroSequencialEcf == mapaResumo.numeroSequencialEcf) &&
                 (mapaResumoAliquotasConcentrador.indiceAliquota == indiceAliquota);

@@ -102,7 +102,7 @@ namespace ElneRia.Persistencia.Entidades.Pdv
                 // Single placeholder: only the movement timestamp is inserted, with no separate
                 // time appended.
                 string complementoHorario = "{0}";
-                return DateTime.Parse(string.Format(complementoHorario, dataMovimento.ToString("dd/MM/yyyy HH:mm:ss")));
+                return DateTime.Parse(string.Format(complementoHorario, dataMovimento.ToString("yyyy-MM-dd HH:mm:ss")), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {

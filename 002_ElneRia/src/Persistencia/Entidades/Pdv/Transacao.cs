@@ -67,8 +67,8 @@ namespace ElneRia.Persistencia.Entidades.Pdv
         }
 
         /// <summary>
-        /// Joins dataEmissao with the separate horaEmissao text and parses it using the current
-        /// culture. A null or malformed hour falls back to dataEmissao alone, which keeps the date
+        /// Joins dataEmissao, as year-month-day, with the separate horaEmissao text and parses it in
+        /// the invariant culture, so the result does not depend on the current one. A null or malformed hour falls back to dataEmissao alone, which keeps the date
         /// and drops the time.
         /// </summary>
         public virtual DateTime ObterDataHoraEmissao()
@@ -76,7 +76,7 @@ namespace ElneRia.Persistencia.Entidades.Pdv
             try
             {
                 string complementoHorario = "{0} {1}";
-                return DateTime.Parse(string.Format(complementoHorario, dataEmissao.ToString("dd/MM/yyyy"), horaEmissao));
+                return DateTime.Parse(string.Format(complementoHorario, dataEmissao.ToString("yyyy-MM-dd"), horaEmissao), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
