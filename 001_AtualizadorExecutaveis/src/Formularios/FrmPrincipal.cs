@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.ComponentModel;
 using System.Configuration;
@@ -11,9 +9,6 @@ using AtualizadorExecutaveis.Utils;
 using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
-using Mensagens = AtualizadorExecutaveis.Utils.Mensagens;
-
-#endregion
 
 namespace AtualizadorExecutaveis.Formularios
 {
@@ -84,11 +79,11 @@ namespace AtualizadorExecutaveis.Formularios
             // The checks run in order and stop at the first failure, so only one message is shown
             // per click. Directories are validated last.
             return !ValidarExibicaoMensagem(!PossuiOpcaoMarcada(),
-                       "Nenhum aplicativo selecionado para atualização!") &&
+                       Mensagens.MSG_NENHUM_APP_SELECIONADO) &&
                    !ValidarExibicaoMensagem(chkPaf.Checked && !modulos.ValidarModuloAtivo(),
-                       "Nenhum módulo selecionado para OPaf!") &&
+                       Mensagens.MSG_NENHUM_MODULO_SELECIONADO) &&
                    !ValidarExibicaoMensagem(PossuiServicoMarcado() && !File.Exists(arquivoInstallUtil),
-                       "O arquivo InstallUtil.exe não encontrado!") && ValidarDiretorios();
+                       Mensagens.MSG_ARQUIVO_INSTALL_UTIL_NAO_ENCONTRADO) && ValidarDiretorios();
         }
 
         bool PossuiOpcaoMarcada()
@@ -118,11 +113,11 @@ namespace AtualizadorExecutaveis.Formularios
             // case-sensitive. "C:\OPaf\IDManager" passes for IDManager, but "C:\OPaf\idmanager"
             // fails. For OPaf, "C:\OPaf" passes.
             return !ValidarExibicaoMensagem(!Funcoes.ValidarPreenchimento(campo),
-                       "Diretório da aplicação não informado!") &&
+                       Mensagens.MSG_DIRETORIO_NAO_INFORMADO) &&
                    !ValidarExibicaoMensagem(!Funcoes.GetTexto(campo).EndsWith(nomeAplicacao),
                        $"Diretório informado deve terminar como o nome da aplicação {nomeAplicacao}") &&
                    !ValidarExibicaoMensagem(!Directory.Exists(Funcoes.GetTexto(campo)),
-                       "Diretório da aplicação não encontrado!");
+                       Mensagens.MSG_DIRETORIO_NAO_ENCONTRADO);
         }
 
         void AtualizarDiretorioAplicacao(MetroTextBox campo, string nomeAplicacao)
@@ -244,7 +239,6 @@ namespace AtualizadorExecutaveis.Formularios
                 $"{Funcoes.ObterDiretorioLocal()}{DateTime.Now.ToString("yyyyMMdd_HHmmss")}_ATUALIZADOR_EXECUTAVEIS.LOG";
             try
             {
-                new FileInfo(arquivo);
                 File.WriteAllLines(arquivo, txbLog.Lines);
                 if (exibirMensagem)
                     Mensagens.ExibirMensagem(this, $"Arquivo {arquivo} salvo com sucesso!",
@@ -300,7 +294,7 @@ namespace AtualizadorExecutaveis.Formularios
                 // The ARQUIVOS folder beside the executable holds the new files. Without it the
                 // update aborts before any process is touched.
                 if (!new DirectoryInfo($"{Funcoes.ObterDiretorioLocal()}ARQUIVOS").Exists)
-                    throw new Exception($"O diretório {$"{Funcoes.ObterDiretorioLocal()}ARQUIVOS"} não foi encontrado!");
+                    throw new Exception($"O diretório {Funcoes.ObterDiretorioLocal()}ARQUIVOS não foi encontrado!");
 
                 // Validation happens before anything is killed, so invalid input never stops a
                 // running program.

@@ -16,7 +16,7 @@ namespace AtualizadorExecutaveis.Utils
     {
         public static string GetTexto(MetroTextBox campo)
         {
-            return campo.Text.ToString().Trim();
+            return campo.Text.Trim();
         }
 
         public static bool ValidarPreenchimento(MetroTextBox campo)
@@ -244,7 +244,7 @@ namespace AtualizadorExecutaveis.Utils
         /// </summary>
         public static string ObterDiretorioLocal()
         {
-            return FormatarDiretorioComContraBarra(AppDomain.CurrentDomain.BaseDirectory.ToString());
+            return FormatarDiretorioComContraBarra(AppDomain.CurrentDomain.BaseDirectory);
         }
     }
 }
