@@ -27,14 +27,14 @@ namespace ElneRia.Classes.Utilitarias
         
         public Retorno()
         {
-            valido = 1;
+            valido = Constantes.BOOLEAN_TRUE;
             mensagem = string.Empty;
             valor = string.Empty;
         }
 
         public bool ValidarSucesso()
         {
-            return 1.Equals(valido);
+            return Constantes.BOOLEAN_TRUE.Equals(valido);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace ElneRia.Classes.Utilitarias
         /// </summary>
         public Retorno(string valor = "", string mensagem = "")
         {
-            valido = 1;
+            valido = Constantes.BOOLEAN_TRUE;
 
             this.mensagem = mensagem;
             this.valor = valor;
@@ -73,7 +73,7 @@ namespace ElneRia.Classes.Utilitarias
 
         public void AtualizarFalha(string mensagem = "", string valor = "")
         {
-            valido = 0;
+            valido = Constantes.BOOLEAN_FALSE;
 
             this.mensagem = mensagem;
             this.valor = valor;
@@ -81,7 +81,7 @@ namespace ElneRia.Classes.Utilitarias
 
         public void AtualizarFalha(Exception excecao, string valor = "")
         {
-            valido = 0;
+            valido = Constantes.BOOLEAN_FALSE;
 
             this.mensagem = Funcoes.GetDetalheErro(excecao);
             this.valor = valor;

@@ -1,3 +1,4 @@
+using ElneRia.Utils;
 using Newtonsoft.Json;
 using System;
 
@@ -41,9 +42,9 @@ namespace ElneRia.Classes.Concentracao
         {
             // The format puts the day first and uses a 24-hour clock. A date that was never set
             // prints as DateTime.MinValue.
-            dataHoraPrimeiraMovimentacao = dataHoraMovimentacaoMaisAntiga.ToString("dd/MM/yyyy HH:mm:ss");
-            dataHoraUltimaAtualizacaoEstoque = estoqueUltimaAtualizacao.ToString("dd/MM/yyyy HH:mm:ss");
-            dataHoraUltimaAtualizacaoEstoqueDiaAnterior = estoqueUltimaAtualizacaoDiaAnterior.ToString("dd/MM/yyyy HH:mm:ss");
+            dataHoraPrimeiraMovimentacao = dataHoraMovimentacaoMaisAntiga.ToString(Constantes.FORMATO_DATA_HORA_BR);
+            dataHoraUltimaAtualizacaoEstoque = estoqueUltimaAtualizacao.ToString(Constantes.FORMATO_DATA_HORA_BR);
+            dataHoraUltimaAtualizacaoEstoqueDiaAnterior = estoqueUltimaAtualizacaoDiaAnterior.ToString(Constantes.FORMATO_DATA_HORA_BR);
         }
 
         public void ControlarDatas(DateTime dataHoraMovimentacao)

@@ -1,3 +1,4 @@
+using ElneRia.Utils;
 using System;
 using System.Xml.Serialization;
 
@@ -32,7 +33,7 @@ namespace ElneRia.Objetos.XmlNFe
             {
                 // Converts with the current culture and throws on an empty or unparseable due
                 // date.
-                return $"{Convert.ToDateTime(dVenc).ToString("dd/MM/yyyy")}";
+                return Convert.ToDateTime(dVenc).ToString(Constantes.FORMATO_DATA_BR);
             }
         }
     }

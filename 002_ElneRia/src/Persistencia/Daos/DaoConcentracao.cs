@@ -77,13 +77,13 @@ namespace ElneRia.Persistencia.Daos
 
                         if (encontrouAlteracaoMD5MapaResumo)
                         {
-                            var md5 = new DaoParametro().ObterParametroConcentrador(290);
+                            var md5 = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0658);
                             md5.SetValor(ObterMD5MapaResumo());
                             new DaoParametro().SalvarConcentrador(md5);
                         }
                         if (encontrouAlteracaoMD5MapaResumoAliquotas)
                         {
-                            var md5 = new DaoParametro().ObterParametroConcentrador(291);
+                            var md5 = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0659);
                             md5.SetValor(ObterMD5MapaResumoAliquotas());
                             new DaoParametro().SalvarConcentrador(md5);
                         }
@@ -126,8 +126,8 @@ namespace ElneRia.Persistencia.Daos
                 {
                     try
                     {
-                        transacao.concentrado = "S";
-                        transacao.concentradoAposAtualizacao = "S";
+                        transacao.concentrado = Constantes.FLAG_SIM;
+                        transacao.concentradoAposAtualizacao = Constantes.FLAG_SIM;
                         sessao.SaveOrUpdate(transacao);
                         transacaoNHibernate.Commit();
                     }
@@ -146,7 +146,7 @@ namespace ElneRia.Persistencia.Daos
         /// </summary>
         public bool AtualizarMD5MapaResumo()
         {
-            var md5MapaResumo = new DaoParametro().ObterParametroConcentrador(290); // 290 MD5 Mapa Resumo
+            var md5MapaResumo = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0658); // 290 MD5 Mapa Resumo
             if (md5MapaResumo.GetValor() == ObterMD5MapaResumo())
                 return true;
             else
@@ -194,9 +194,9 @@ namespace ElneRia.Persistencia.Daos
         /// </summary>
         public string ObterMd5Tabela(int tipoRegistro)
         {
-            var mD5TabelaConcentradors = new DaoMD5TabelaConcentrador().ObterMD5TabelaTipo(tipoRegistro);
+            var md5Tabelas = new DaoMD5TabelaConcentrador().ObterMD5TabelaTipo(tipoRegistro);
             string md5Total = string.Empty;
-            foreach (var md5Tabela in mD5TabelaConcentradors)
+            foreach (var md5Tabela in md5Tabelas)
             {
                 md5Total = Funcoes.GerarHashMD5(md5Total + md5Tabela.md5);
             }
@@ -211,16 +211,16 @@ namespace ElneRia.Persistencia.Daos
         {
             switch (tipoRegistro)
             {
-                case 1:
-                    return 285;
-                case 2:
-                    return 286;
-                case 3:
-                    return 287;
-                case 4:
-                    return 288;
-                case 5:
-                    return 289;
+                case Constantes.TP_MD5_INVENTARIO:
+                    return Constantes.PARAMETRO_MD5_EN0653;
+                case Constantes.TIPO_MD5_TRANSACAO:
+                    return Constantes.PARAMETRO_MD5_EN0654;
+                case Constantes.TIPO_MD5_CUPOM_FISCAL:
+                    return Constantes.PARAMETRO_MD5_EN0655;
+                case Constantes.TIPO_MD5_CUPOM_FISCAL_ITEM:
+                    return Constantes.PARAMETRO_MD5_EN0656;
+                case Constantes.TIPO_MD5_FORMA_PAGAMENTO:
+                    return Constantes.PARAMETRO_MD5_EN0657;
                 default:
                     return 0;
             }
@@ -228,7 +228,7 @@ namespace ElneRia.Persistencia.Daos
 
         public bool AtualizarMD5MapaResumoAliquotas()
         {
-            var md5MapaResumoAliquotas = new DaoParametro().ObterParametroConcentrador(291); // 291 MD5 Mapa Resumo Aliquotas
+            var md5MapaResumoAliquotas = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0659); // 291 MD5 Mapa Resumo Aliquotas
             if (md5MapaResumoAliquotas.GetValor() == ObterMD5MapaResumoAliquotas())
                 return true;
             else
@@ -263,14 +263,14 @@ namespace ElneRia.Persistencia.Daos
 
                         if (encontrouAlteracaoMD5)
                         {
-                            var md5 = new DaoParametro().ObterParametroConcentrador(283);
+                            var md5 = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0650);
                             md5.SetValor(ObterMD5NotaManual());
                             new DaoParametro().SalvarConcentrador(md5);
                         }
 
                         if (encontrouAlteracaoMD5Item)
                         {
-                            var md5 = new DaoParametro().ObterParametroConcentrador(284);
+                            var md5 = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0652);
                             md5.SetValor(ObterMD5NotaManualItens());
                             new DaoParametro().SalvarConcentrador(md5);
                         }
@@ -292,7 +292,7 @@ namespace ElneRia.Persistencia.Daos
         /// </summary>
         public bool AtualizarMD5NotaManual()
         {
-            var md5NotaManual = new DaoParametro().ObterParametroConcentrador(283); // 283 MD5 NotaManual
+            var md5NotaManual = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0650); // 283 MD5 NotaManual
             if (md5NotaManual.GetValor() == ObterMD5NotaManual())
                 return true;
             else
@@ -316,7 +316,7 @@ namespace ElneRia.Persistencia.Daos
         /// </summary>
         public bool AtualizarMD5NotaManualItens()
         {
-            var md5NotaManualItens = new DaoParametro().ObterParametroConcentrador(284); // 284 MD5 NotaManual Itens
+            var md5NotaManualItens = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0652); // 284 MD5 NotaManual Itens
             if (md5NotaManualItens.GetValor() == ObterMD5NotaManualItens())
                 return true;
             else
@@ -360,8 +360,8 @@ namespace ElneRia.Persistencia.Daos
                 {
                     try
                     {
-                        nota.concentrado = "S";
-                        nota.concentradoAposAtualizacao = "S";
+                        nota.concentrado = Constantes.FLAG_SIM;
+                        nota.concentradoAposAtualizacao = Constantes.FLAG_SIM;
                         sessao.SaveOrUpdate(nota);
                         transacaoNHibernate.Commit();
                     }

@@ -22,7 +22,7 @@ namespace ElneRia.Persistencia.Daos
             using (ISession sessao = SessaoFactory.AbrirSessao())
             {
                 var consulta = sessao.Query<NotaManual>()
-                      .Where(t => t.concentrado != "S");
+                      .Where(t => t.concentrado != Constantes.FLAG_SIM);
                 return consulta.ToList();
             }
         }

@@ -1,4 +1,5 @@
 using ElneRia.Persistencia.Entidades.Pdv;
+using ElneRia.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,12 +18,12 @@ namespace ElneRia.Persistencia.Daos
         {
             using (var sessao = SessaoFactory.AbrirSessao())
             {
-                var chaveTabela = dataTransacao.ToString("dd.MM.yyyy");
+                var chaveTabela = dataTransacao.ToString(Constantes.FORMATO_DATA_MD5);
                 var tipos = new List<int>();
-                tipos.Add(2);
-                tipos.Add(3);
-                tipos.Add(4);
-                tipos.Add(5);
+                tipos.Add(Constantes.TIPO_MD5_TRANSACAO);
+                tipos.Add(Constantes.TIPO_MD5_CUPOM_FISCAL);
+                tipos.Add(Constantes.TIPO_MD5_CUPOM_FISCAL_ITEM);
+                tipos.Add(Constantes.TIPO_MD5_FORMA_PAGAMENTO);
                 // Sorting by type, then by sequence number, gives a fixed order for the caller.
                 var registros = sessao.Query<RegistroMD5>().Where(t => t.chaveTabela == chaveTabela).Where(t => tipos.Contains(t.tipoRegistro)).OrderBy(t => t.tipoRegistro).ThenBy(t => t.numeroSequencialEcf);
                 return registros.ToList();

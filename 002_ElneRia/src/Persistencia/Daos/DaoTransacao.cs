@@ -1,4 +1,5 @@
 using ElneRia.Persistencia.Entidades.Pdv;
+using ElneRia.Utils;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -16,7 +17,7 @@ namespace ElneRia.Persistencia.Daos
         {
             using (var sessao = SessaoFactory.AbrirSessao())
             {
-                var transacoes = sessao.Query<Transacao>().Where(t => t.concentrado != "S");
+                var transacoes = sessao.Query<Transacao>().Where(t => t.concentrado != Constantes.FLAG_SIM);
                 return transacoes.ToList();
             }
         }

@@ -17,7 +17,7 @@ namespace ElneRia.Persistencia.Servicos
     {
         public List<Transacao> Listar()
         {
-            return (new DaoTransacao()).ListarNaoConcentradas();
+            return new DaoTransacao().ListarNaoConcentradas();
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace ElneRia.Persistencia.Servicos
                     AdicionarCupomNaoFiscal(concentracaoDTO, trans);
                     AdicionarMapaResumo(concentracaoDTO, trans);
                     AdicionarRegistroMD5(concentracaoDTO, trans);
-                    DaoConcentracao daoConcentracao = (new DaoConcentracao());
+                    DaoConcentracao daoConcentracao = new DaoConcentracao();
                     // Saving comes before the mark. If the mark throws, the data is already
                     // written but the transaction still reads as unconsolidated and will be listed
                     // again.
@@ -74,7 +74,7 @@ namespace ElneRia.Persistencia.Servicos
                 // A printer is registered only on its first appearance. int.Parse throws on a
                 // non-numeric number, and nothing here catches it.
                 registroECF = new RegistroECFConcentrador(int.Parse(numeroECF),serieECF,Funcoes.GerarHashMD5(numeroECF+serieECF));
-                Parametro parametro = (new DaoParametro()).ObterParametroConcentrador(296);
+                Parametro parametro = new DaoParametro().ObterParametroConcentrador(Constantes.PARAMETRO_MD5_EN0680);
                 // The stored checksum is compared with the chain over the printers already saved,
                 // before the new one is added. The parameter is refreshed only when it was
                 // current, so a checksum that already differed stays different.
@@ -83,7 +83,7 @@ namespace ElneRia.Persistencia.Servicos
                 if (atualizarMD5)
                 {
                     parametro.SetValor(ObterMD5ECFS());
-                    (new DaoParametro()).SalvarConcentrador(parametro);
+                    new DaoParametro().SalvarConcentrador(parametro);
                 }
             }
             dadosConcentracao.AtualizarDatasRetorno();
@@ -97,7 +97,7 @@ namespace ElneRia.Persistencia.Servicos
         /// </summary>
         private String ObterMD5ECFS()
         {
-            List<RegistroECFConcentrador> ecfs = (new DaoRegistroECFConcentrador()).ListarMD5();
+            List<RegistroECFConcentrador> ecfs = new DaoRegistroECFConcentrador().ListarMD5();
             String md5 = string.Empty;
             foreach (RegistroECFConcentrador registroECF in ecfs)
             {
@@ -113,8 +113,8 @@ namespace ElneRia.Persistencia.Servicos
         private DadosConcentracao CarregarDadosEstoque()
         {
             ParametroService daoParametro = new ParametroService();
-            DateTime.TryParse(daoParametro.ObterValor(297), out DateTime dataInicial);
-            DateTime.TryParse(daoParametro.ObterValor(298), out DateTime dataFinal);
+            DateTime.TryParse(daoParametro.ObterValor(Constantes.PARAMETRO_ESTOQUE_DATA_HORA_ULTIMA_ALTERACAO), out DateTime dataInicial);
+            DateTime.TryParse(daoParametro.ObterValor(Constantes.PARAMETRO_ESTOQUE_DATA_HORA_ULTIMA_ALTERACAO_DIA_ANTERIOR), out DateTime dataFinal);
             return new DadosConcentracao(dataInicial, dataFinal);
         }
 
@@ -226,22 +226,22 @@ namespace ElneRia.Persistencia.Servicos
 
         private Cupom ObterCupom(int numeroTransacao)
         {
-            return (new DaoCupom()).Obter(numeroTransacao);
+            return new DaoCupom().Obter(numeroTransacao);
         }
 
         private MovimentoCaixa ObterMovimento(int numeroTransacao)
         {
-            return (new DaoMovimentoCaixa()).Obter(numeroTransacao);
+            return new DaoMovimentoCaixa().Obter(numeroTransacao);
         }
 
         private MapaResumo ObterMapaResumo(int numeroTransacao)
         {
-            return (new DaoMapaResumo()).Obter(numeroTransacao);
+            return new DaoMapaResumo().Obter(numeroTransacao);
         }
 
         private List<RegistroMD5> ObterRegistrosMD5(DateTime dataTransacao)
         {
-            return (new DaoRegistroMD5()).Listar(dataTransacao);
+            return new DaoRegistroMD5().Listar(dataTransacao);
         }
     }
 }

@@ -223,7 +223,7 @@ namespace ElneRia.Persistencia.Entidades.Concentrador
         /// </summary>
         public override int GetHashCode()
         {
-            return ((int)(transacaoId + numeroSequencialEcf * 27)).GetHashCode();
+            return (transacaoId + numeroSequencialEcf * 27).GetHashCode();
         }
     }
 }
