@@ -30,7 +30,6 @@ using System.ServiceModel;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
-using Funcoes = ElneRia.Utils.Funcoes;
 
 namespace ElneRia
 {
@@ -69,7 +68,7 @@ namespace ElneRia
                 configuracaoRealizada = true;
 
                 // Logging is on only when ativarLog equals the integer 1.
-                IDLog.logAtivo = 1.Equals(confServico.ativarLog);
+                IDLog.logAtivo = Constantes.BOOLEAN_TRUE.Equals(confServico.ativarLog);
                 IDLog.GravarLog($"Configurar => logAtivo:{(IDLog.logAtivo ? "SIM" : "NAO")}");
                 return JsonConvert.SerializeObject(new Retorno());
             }
@@ -398,7 +397,7 @@ namespace ElneRia
         /// <returns>Retorna um inteiro. 0 = Erro ou 1 = Sucesso</returns>
         public string ServicoConfigurado()
         {
-            return JsonConvert.SerializeObject(new Retorno(string.Format("{0}", configuracaoRealizada ? 1 : 0)));
+            return JsonConvert.SerializeObject(new Retorno(string.Format("{0}", configuracaoRealizada ? Constantes.BOOLEAN_TRUE : Constantes.BOOLEAN_FALSE)));
         }
 
         /// <summary>
@@ -919,7 +918,7 @@ namespace ElneRia
         {
             try
             {
-                IDLog.GravarLog($"RecepcaoEvento => {tipoRecepcaoEvento.ToString()}");
+                IDLog.GravarLog($"RecepcaoEvento => {tipoRecepcaoEvento}");
                 var versaoLayout = ServicoNFe.RecepcaoEvento.VersaoServicoParaString(confServico.versaoRecepcaoEvento);
                 // Every event type, including correction letters, goes through the cancellation
                 // formatter before schema validation.
@@ -953,7 +952,7 @@ namespace ElneRia
 
         private Encoding GetEncodingLatin()
         {
-            return Encoding.GetEncoding("ISO-8859-1");
+            return Encoding.GetEncoding(Constantes.ENCONDING_BRASIL);
         }
 
         /// <summary>

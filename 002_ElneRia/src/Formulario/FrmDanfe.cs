@@ -126,7 +126,7 @@ namespace ElneRia.Formulario
                 if (!string.IsNullOrWhiteSpace(retornoNFe.protocoloRetorno.infProt.xMsg))
                 {
                     // Pipes in the protocol message are shown as dashes.
-                    rltDanfe.LocalReport.SetParameters(new ReportParameter("Mensagem", retornoNFe.protocoloRetorno.infProt.xMsg.ToString().Replace("|", "-")));
+                    rltDanfe.LocalReport.SetParameters(new ReportParameter("Mensagem", retornoNFe.protocoloRetorno.infProt.xMsg.Replace("|", "-")));
                 }
                 else
                 {
@@ -207,7 +207,7 @@ namespace ElneRia.Formulario
             try
             {
                 // Appends in UTF-8 to MANAGER_DLL.LOG in the application base directory.
-                System.IO.StreamWriter file = new System.IO.StreamWriter(string.Format(@"{0}\MANAGER_DLL.LOG", System.AppDomain.CurrentDomain.BaseDirectory.ToString()), true, System.Text.Encoding.UTF8);
+                System.IO.StreamWriter file = new System.IO.StreamWriter(string.Format(@"{0}\MANAGER_DLL.LOG", System.AppDomain.CurrentDomain.BaseDirectory), true, System.Text.Encoding.UTF8);
                 file.WriteLine(string.Format("{0} - {1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), conteudo));
                 file.Close();
             }

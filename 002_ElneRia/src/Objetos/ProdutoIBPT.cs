@@ -44,7 +44,7 @@ namespace ElneRia.Objetos
             // Services and products use different endpoints; only the product request adds gtin=0.
             if (tipoServico)
             {
-                return$"https://apidoni.ibpt.org.br/api/v1/servicos?{url}";
+                return $"https://apidoni.ibpt.org.br/api/v1/servicos?{url}";
             }
             url += "&gtin=0";
             return $"https://apidoni.ibpt.org.br/api/v1/produtos?{url}";

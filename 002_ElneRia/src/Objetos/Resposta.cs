@@ -16,6 +16,6 @@ namespace ElneRia.Objetos
             {
                 this.SituacaoProcessamentoCodigo = "2";
             }
-}
+        }
     }
 }

@@ -29,14 +29,13 @@ namespace ElneRia.Utils
 
             using (TextReader reader = new StringReader(xml))
             {
-                T obj = (T)ser.Deserialize(reader);
-                return obj;
+                return (T)ser.Deserialize(reader);
             }
         }
 
         public static Encoding GetEncodingLatin()
         {
-            return Encoding.GetEncoding("ISO-8859-1");
+            return Encoding.GetEncoding(Constantes.ENCONDING_BRASIL);
         }
 
         /// <summary>
@@ -47,7 +46,6 @@ namespace ElneRia.Utils
         {
             XmlSerializer ser = new XmlSerializer(objeto.GetType());
             MemoryStream ms = new MemoryStream();
-            StreamWriter sw1 = new StreamWriter(ms, Encoding.UTF8);
             ser.Serialize(new XmlTextWriterFormatado(ms, Encoding.UTF8), objeto);
             // The serializer leaves the stream positioned at its end. Without rewinding, ReadToEnd
             // would return an empty string.
@@ -56,7 +54,7 @@ namespace ElneRia.Utils
         }
         public static string ObterDiretorioLocal()
         {
-            string retorno = AppDomain.CurrentDomain.BaseDirectory.ToString();
+            string retorno = AppDomain.CurrentDomain.BaseDirectory;
             ValidarContraBarraFinal(ref retorno);
             return retorno;
         }
@@ -160,7 +158,7 @@ namespace ElneRia.Utils
                 }
             }
 
-            return (sb.ToString());
+            return sb.ToString();
         }
 
         /// <summary>
@@ -319,7 +317,7 @@ namespace ElneRia.Utils
             return new System.ServiceModel.BasicHttpBinding()
             {
                 MaxBufferSize = int.MaxValue,
-                MaxReceivedMessageSize = 2147483647,
+                MaxReceivedMessageSize = int.MaxValue,
                 ReaderQuotas = GetXmlDictionaryReaderQuotas()
             };
         }

@@ -32,8 +32,7 @@ namespace ElneRia.Utils
             // empty.
             string cpf = GetValorXElement(xmlDest.Element(GetNamespace() + "CPF"), null);
             string cnpj = GetValorXElement(xmlDest.Element(GetNamespace() + "CNPJ"), null);
-            cpf = cpf ?? cnpj ?? string.Empty;
-            return cpf;
+            return cpf ?? cnpj ?? string.Empty;
         }
 
         /// <summary>
@@ -77,14 +76,14 @@ namespace ElneRia.Utils
 
             //gerar Qrcode
             var xmlNfeQrCode = XElement.Parse(
-                      $"<infNFeSupl><qrCode>{string.Format("<![CDATA[{0}]]>", GerarQRCODENFCe(parametro))}</qrCode><urlChave>{urlSefaz}</urlChave></infNFeSupl>");
+                      $"<infNFeSupl><qrCode><![CDATA[{GerarQRCODENFCe(parametro)}]]></qrCode><urlChave>{urlSefaz}</urlChave></infNFeSupl>");
 
             //anexar ao documento antes do nó Signature
             xmlSignature.AddBeforeSelf(xmlNfeQrCode);
 
             // The parsed infNFeSupl has no namespace, so inside the namespaced NFe it is written
             // with xmlns="". Removing that text lets it appear in the NFe namespace.
-            return xmlDoc.ToString(SaveOptions.DisableFormatting).Replace("<infNFeSupl xmlns=\"\">", "<infNFeSupl>"); ;
+            return xmlDoc.ToString(SaveOptions.DisableFormatting).Replace("<infNFeSupl xmlns=\"\">", "<infNFeSupl>");
         }
 
         private static string GerarQRCODENFCe(ParametrosQRCode parametros)
@@ -96,7 +95,7 @@ namespace ElneRia.Utils
 
         private static string GerarUrlQRCODENFCe(ParametrosQRCode parametros, bool incluiCSC = false)
         {
-            var url = $"chNFe={parametros.chave ?? string.Empty}&nVersao=100&tpAmb={parametros.ambiente}";
+            var url = $"chNFe={parametros.chave ?? string.Empty}&nVersao={Constantes.VERSAO_QR_CODE}&tpAmb={parametros.ambiente}";
 
             if (!string.IsNullOrWhiteSpace(parametros.cpfCnpj))
             {
@@ -143,7 +142,7 @@ namespace ElneRia.Utils
         /// </summary>
         private static string GerarUrlQRCODENFCe(string chave, string csc, string ambiente, string token)
         {
-            var texto = $"{chave ?? string.Empty}|{2}|{ambiente}|{int.Parse(token)}";
+            var texto = $"{chave ?? string.Empty}|2|{ambiente}|{int.Parse(token)}";
             var hash = GerarHashQRCODENFCe(string.Format("{0}{1}", texto, csc));
 
             texto += $"|{hash}";

@@ -27,7 +27,7 @@ namespace ElneRia.Utils
 
             try
             {
-                System.IO.StreamWriter strWriter = new System.IO.StreamWriter($"{AppDomain.CurrentDomain.BaseDirectory.ToString()}\\MANAGER_DLL.LOG", true, Encoding.UTF8);
+                System.IO.StreamWriter strWriter = new System.IO.StreamWriter($"{AppDomain.CurrentDomain.BaseDirectory}\\MANAGER_DLL.LOG", true, Encoding.UTF8);
 
                 strWriter.WriteLine($"{DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")} - {conteudo}");
                 strWriter.Close();

@@ -74,7 +74,7 @@ namespace ElneRia.Objetos.XmlNFe
         {
             if (this.PossuiRetornoEvento())
             {
-                return this.infInut.xMotivo; ;
+                return this.infInut.xMotivo;
             }
             return string.Empty;
         }
