@@ -100,14 +100,14 @@ namespace ElneRia.Utils
             TcpClient tcpClient = null;
             try
             {
-                ValidarConfiguracao(this.servidor, "Servidor SMTP não configurado.");
-                ValidarConfiguracao(this.usuario, "O e-mail do remetente não configurado.");
-                ValidarConfiguracao(this.senha, "Senha do e-mail do remetente não configurada.");
+                ValidarConfiguracao(this.servidor, Mensagens.MSG_EMAIL_SERVIDOR_SMTP_NAO_INFORMADO);
+                ValidarConfiguracao(this.usuario, Mensagens.MSG_EMAIL_REMETENTE_NAO_INFORMADO);
+                ValidarConfiguracao(this.senha, Mensagens.MSG_EMAIL_SENHA_NAO_INFORMADA);
 
                 // A zero or negative port is rejected before any network attempt is made.
                 if(porta <= 0)
                 {
-                    throw new Exception("Porta SMTP não configurada.");
+                    throw new Exception(Mensagens.MSG_EMAIL_PORTA_NAO_INFORMADA);
                 }
 
                 tcpClient = new TcpClient();
@@ -117,7 +117,7 @@ namespace ElneRia.Utils
                 // check even if SMTP itself would work.
                 if (!result.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(1)))
                 {
-                    throw new Exception($"Não foi possível obter comunicação com o servidor {this.servidor} na porta {this.porta}.");
+                    throw new Exception(string.Format(Mensagens.MSG_EMAIL_FALHA_CONEXAO_SERVIDOR_PORTA, this.servidor, this.porta));
                 }
 
                 // EndConnect rethrows connection errors such as a refused port. They land in the
@@ -144,7 +144,7 @@ namespace ElneRia.Utils
         {
             // This check sits outside ValidarConexao's try block, so a missing recipient throws
             // instead of returning a Retorno.
-            this.ValidarConfiguracao(this.destinatario, "O e-mail do destinatário não configurado.");
+            this.ValidarConfiguracao(this.destinatario, Mensagens.MSG_EMAIL_DESTINATARIO_NAO_INFORMADO);
             Retorno retorno = this.ValidarConexao();
 
             if (!retorno.ValidarSucesso())
