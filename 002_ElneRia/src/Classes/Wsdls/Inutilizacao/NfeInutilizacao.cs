@@ -38,7 +38,7 @@ namespace ElneRia.Classes.Wsdls.Inutilizacao
                     return writer.Xml;
                 }
     
-return null;
+                return null;
             }
         }
 
@@ -73,7 +73,6 @@ return null;
             // reply body.
             object[] results = Invoke("nfeInutilizacaoNF", new object[] {
                         nfeDadosMsg});
-            var xml = Xml;
             return ((System.Xml.XmlNode)(results[0]));
         }
     }

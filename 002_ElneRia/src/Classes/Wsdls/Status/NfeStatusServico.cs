@@ -36,7 +36,7 @@ namespace ElneRia.Classes.Wsdls.Status
                     return writer.Xml;
                 }
     
-return null;
+                return null;
             }
         }
 
@@ -73,7 +73,6 @@ return null;
             // reply body.
             object[] results = Invoke("nfeStatusServicoNF", new object[] {
                         nfeDadosMsg});
-            var xml = Xml;
             return ((System.Xml.XmlNode)(results[0]));
         }
     }

@@ -36,7 +36,7 @@ namespace ElneRia.Classes.Wsdls.Status
                     return writer.Xml;
                 }
 
-return null;
+                return null;
             }
         }
 
@@ -70,7 +70,6 @@ return null;
             // nfeDadosMsg becomes the body element as is, and results[0] is the reply body.
             object[] results = Invoke("nfeStatusServicoNF", new object[] {
                         nfeDadosMsg});
-            var xml = Xml;
             return ((System.Xml.XmlNode)(results[0]));
         }
     }

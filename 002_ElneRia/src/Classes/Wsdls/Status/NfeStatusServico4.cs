@@ -51,7 +51,6 @@ namespace ElneRia.Classes.Wsdls.Status
             // afterwards anywhere in the process, not only to this client.
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
             object[] results = Invoke(NOME_OPERACAO, new object[] { nfeDadosMsg });
-            var xml = Xml;
             return (XmlNode)results[0];
         }
     }
