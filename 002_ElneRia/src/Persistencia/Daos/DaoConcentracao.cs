@@ -325,7 +325,7 @@ namespace ElneRia.Persistencia.Daos
 
         public string ObterMD5NotaManualItens()
         {
-            var notasManuaisItens = new DaoNotaManualtemConcentrador().Listar();
+            var notasManuaisItens = new DaoNotaManualItemConcentrador().Listar();
             string md5Total = string.Empty;
             foreach (var notaManualItem in notasManuaisItens)
             {

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 namespace ElneRia.Persistencia.Daos
 {
     [ClassInterface(ClassInterfaceType.None)]
-    public class DaoNotaManualtemConcentrador : CrudDao<NotaManualItemConcentrador>
+    public class DaoNotaManualItemConcentrador : CrudDao<NotaManualItemConcentrador>
     {
         /// <summary>
         /// Items are ordered by terminal sequence, invoice transaction and line order, so lines of
