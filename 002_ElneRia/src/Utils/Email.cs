@@ -167,8 +167,8 @@ namespace ElneRia.Utils
             mensagem.IsBodyHtml = this.conteudoFormatoHtml;//Permite corpo da mensagem conter codigo HTML para formatação
             // Subject and body use Latin-1 so Portuguese accents are sent in a single-byte
             // charset.
-            mensagem.SubjectEncoding = Encoding.GetEncoding(Constantes.ENCONDING_BRASIL);
-            mensagem.BodyEncoding = Encoding.GetEncoding(Constantes.ENCONDING_BRASIL);
+            mensagem.SubjectEncoding = Funcoes.GetEncodingLatin();
+            mensagem.BodyEncoding = Funcoes.GetEncodingLatin();
             mensagem.Subject = this.assunto;
             mensagem.Body = this.mensagem;
 
